@@ -1,0 +1,8 @@
+public struct enDelay
+{
+	public float delayTime;
+	public enDelay(float delayTime)
+	{
+		this.delayTime = delayTime;
+	}
+}

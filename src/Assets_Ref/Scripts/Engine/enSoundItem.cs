@@ -1,0 +1,19 @@
+public class enSoundItem
+{
+	public string name = "";
+	public ulong delay = (ulong)0;
+	public float time = (float)0;
+	public float volume = 1f;	
+
+	public enSoundItem(string n)
+	{
+		this.name = n;		
+	}
+	public enSoundItem(string n, ulong d, float t, float v)
+	{
+		this.name = n;
+		this.delay = d;
+		this.time = t;
+		this.volume = v;
+	}
+}

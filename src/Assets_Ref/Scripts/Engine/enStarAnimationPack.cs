@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class enStarAnimationPack : MonoBehaviour
+{
+	public float x = 0f;
+	public float scale;
+	private float origWidth = 0f;
+	private float origHeight = 0f;
+	private float origX = 0f;
+	private float origY = 0f;
+	
+	bool initialDataUpdated = false;
+	
+    // Use this for initialization
+	void Start ()
+	{
+	}
+
+	void Update ()
+	{
+		if(initialDataUpdated == false)
+		{
+			origWidth = this.guiTexture.pixelInset.width;
+			origHeight = this.guiTexture.pixelInset.height;
+			origX = this.guiTexture.pixelInset.x;
+			origY = this.guiTexture.pixelInset.y;
+			initialDataUpdated = true;
+		}
+		this.guiTexture.pixelInset = new Rect((origX+((origWidth-this.guiTexture.pixelInset.width)/2)) , (origY+((origHeight-this.guiTexture.pixelInset.height)/2)), origWidth*(scale), origHeight*(scale));
+	}
+	
+}

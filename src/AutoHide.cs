@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class AutoHide : MonoBehaviour
+{
+	public AutoHide()
+	{
+	}
+
+	void Start()
+	{
+	}
+
+	void Update()
+	{
+	}
+
+	public void Hide()
+	{
+		((Renderer)this.gameObject.GetComponentInChildren(typeof(MeshRenderer))).enabled = false;
+		if (GameData.Instance.GameStatus == 3) {
+			preloadGame.Instance.ShowScoreBoard();
+		}
+	}
+}

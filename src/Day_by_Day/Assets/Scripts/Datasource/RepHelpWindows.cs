@@ -1,0 +1,167 @@
+public class repHelpWindows
+{
+    public enBoardMatrix GetMatrix(int window)
+    {
+        enBoardMatrix matrix = new enBoardMatrix();
+        if (window == 1)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "SQR_A1", "------" ,"------" ,"SNK_A1" ,"------" },
+                new enBoardObject[] { "MSE_A1", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'K' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 2)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "SNK_A1", "------" ,"------" ,"------" ,"HOG_A1" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'H', 'K' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 3)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "PRC_A1", "------" ,"------" ,"------" ,"MSE_A1" },
+                new enBoardObject[] { "------", "------" ,"SQR_A1" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"SNK_A1" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'P' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 4)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 5)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"SWM_A1" ,"------" ,"SQR_A1" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'M' };
+            matrix.helpEndingGameStatus = 3;
+        }
+        if (window == 6)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "HOG_A1", "------" ,"SWM_A1" ,"------" ,"SQR_A1" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'M', 'H' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 7)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "SQR_A1", "------" ,"MSE_A1" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"ALG_A1" },
+                new enBoardObject[] { "------", "HOG_A1" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'G' };
+            matrix.helpEndingGameStatus = 3;
+        }
+        if (window == 8)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "ALG_A1", "------" ,"SWM_A1" ,"------" ,"MSE_A1" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'G' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 9)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "SQR_A1", "------" ,"MSE_A1" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"WLF_A1" },
+                new enBoardObject[] { "------", "HOG_A1" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'W' };
+            matrix.helpEndingGameStatus = 3;
+        }
+        if (window == 10)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "WLF_A1" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "HOG_A1", "------" ,"------" ,"BER_A1" ,"------" },
+                new enBoardObject[] { "------", "------" ,"SQR_A1" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'B' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 11)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "BER_A1", "------" ,"WLF_A1" ,"------" ,"HOG_A1" },
+                new enBoardObject[] { "------", "TPP_A1" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "TPP_A1", "------" ,"------" ,"------" ,"TPP_A1" }
+            };
+            matrix.helpTypes = new char[] { 'T' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 12)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "TPP_A1", "------" ,"------" ,"------" ,"MSE_A1" },
+                new enBoardObject[] { "------", "------" ,"TPP_A1" ,"------" ,"------" },
+                new enBoardObject[] { "TPP_A1", "------" ,"------" ,"------" ,"SQR_A1" }
+            };
+            matrix.helpTypes = new char[] { 'T' };
+            matrix.helpEndingGameStatus = 1;
+        }
+        if (window == 13)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "ACG_A1" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"SQR_A1" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'S', 'A' };
+            matrix.helpEndingGameStatus = 2;
+        }
+        if (window == 14)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "ACG_A1" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"SQR_A1" ,"------" },
+                new enBoardObject[] { "------", "------" ,"MSE_A1" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 's' };
+            matrix.helpEndingGameStatus = 3;
+        }
+        if (window == 15)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "SQR_A1" ,"------" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"HOG_A1" ,"------" },
+                new enBoardObject[] { "------", "------" ,"MSE_A1" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'H' };
+            matrix.helpEndingGameStatus = 3;
+        }
+        if (window == 16)
+        {
+            matrix.BoardObjects = new enBoardObject[][] {
+                new enBoardObject[] { "------", "------" ,"ACG_A1" ,"------" ,"------" },
+                new enBoardObject[] { "------", "------" ,"------" ,"SQR_A1" ,"------" },
+                new enBoardObject[] { "------", "HOG_A1" ,"------" ,"------" ,"------" }
+            };
+            matrix.helpTypes = new char[] { 'H' };
+            matrix.helpEndingGameStatus = 3;
+        }
+        return matrix;
+    }
+}
