@@ -14,11 +14,11 @@ public class PrefabResolutionLoader : MonoBehaviour
 
 	public void LoadResource ()
 	{
-		if (GameData.Instance.ScreenType == (int)(Constants.ScreenTypes.SCR_TYPE_SMALL)) {
+		if (GameData.Instance.ScreenType == (int)(Constants.SCREEN_TYPE_SMALL)) {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Small");
-		} else if (GameData.Instance.ScreenType == (int)(Constants.ScreenTypes.SCR_TYPE_MEDIUM)) {
+		} else if (GameData.Instance.ScreenType == (int)(Constants.SCREEN_TYPE_MEDIUM)) {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Medium");
-		} else if (GameData.Instance.ScreenType == (int)(Constants.ScreenTypes.SCR_TYPE_LARGE)) {
+		} else if (GameData.Instance.ScreenType == (int)(Constants.SCREEN_TYPE_LARGE)) {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Large");
 		} else {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Huge");

@@ -29,49 +29,49 @@ public class mgCharacterBall
 	
 	private void SetUpColors()
 	{
-		if(go.boardObject.Type == Constants.MOUSE)
+		if(go.boardObject.Type == Constants.UNIT_SQUIRRELEVIL)
 		{
 			planeBallMain.renderer.material.color = new Color(200.0f / 255.0f, 163.0f / 255.0f, 90.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(140.0f / 255.0f, 108.0f / 255.0f, 60.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(247.0f / 255.0f, 160.0f / 255.0f, 130.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.HORIZONTAL_HOG)
+		else if(go.boardObject.Type == Constants.UNIT_HOG)
 		{
 			planeBallMain.renderer.material.color = new Color(105.0f / 255.0f, 100.0f / 255.0f, 97.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(45.0f / 255.0f, 44.0f / 255.0f, 42.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(240.0f / 255.0f, 230.0f / 255.0f, 220.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.WOLF)
+		else if(go.boardObject.Type == Constants.UNIT_WOLF)
 		{
 			planeBallMain.renderer.material.color = new Color(156.0f / 255.0f, 150.0f / 255.0f, 136.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(64.0f / 255.0f, 56.0f / 255.0f, 50.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(204.0f / 255.0f, 200.0f / 255.0f, 190.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.BEAR)
+		else if(go.boardObject.Type == Constants.UNIT_BEAR)
 		{
 			planeBallMain.renderer.material.color = new Color(151.0f / 255.0f, 98.0f / 255.0f, 48.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(86.0f / 255.0f, 63.0f / 255.0f, 42.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(180.0f / 255.0f, 130.0f / 255.0f, 80.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.SQUIRREL)
+		else if(go.boardObject.Type == Constants.UNIT_SQUIRREL)
 		{
 			planeBallMain.renderer.material.color = new Color(200.0f / 255.0f, 140.0f / 255.0f, 80.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(155.0f / 255.0f, 80.0f / 255.0f, 40.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(255.0f / 255.0f, 190.0f / 255.0f, 105.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.CROCODILE)
+		else if(go.boardObject.Type == Constants.UNIT_ALLIGATOR)
 		{
 			planeBallMain.renderer.material.color = new Color(110.0f / 255.0f, 135.0f / 255.0f, 135.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(50.0f / 255.0f, 60.0f / 255.0f, 60.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(240.0f / 255.0f, 240.0f / 255.0f, 200.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.PORCUPINE)
+		else if(go.boardObject.Type == Constants.UNIT_PORCUPINE)
 		{
 			planeBallMain.renderer.material.color = new Color(120.0f / 255.0f, 75.0f / 255.0f, 60.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(65.0f / 255.0f, 35.0f / 255.0f, 30.0f / 255.0f, 1.0f);
 			planeBallScondary.renderer.material.color = new Color(220.0f / 255.0f, 200.0f / 255.0f, 170.0f / 255.0f, 1.0f);
 		}
-		else if(go.boardObject.Type == Constants.SNAKE)
+		else if(go.boardObject.Type == Constants.UNIT_SNAKE)
 		{
 			planeBallMain.renderer.material.color = new Color(140.0f / 255.0f, 75.0f / 255.0f, 50.0f / 255.0f, 1.0f);
 			planeBallStrips.renderer.material.color = new Color(100.0f / 255.0f, 50.0f / 255.0f, 40.0f / 255.0f, 1.0f);
@@ -125,8 +125,8 @@ public class mgCharacterBall
 				enAnimation a = go.mgAnimations.RollAnimations.Peek();
 				behavior = a.animation.behavior;
 				
-				if(behavior != Constants.BEHAVIOR_HORIZONTAL_ROLLING_LEFT && behavior != Constants.BEHAVIOR_HORIZONTAL_ROLLING_RIGHT &&
-					behavior != Constants.BEHAVIOR_VERTICAL_ROLLING_UP && behavior != Constants.BEHAVIOR_VERTICAL_ROLLING_DOWN)
+				if(behavior != Constants.BEHAVIOR_LEFT && behavior != Constants.BEHAVIOR_RIGHT &&
+					behavior != Constants.BEHAVIOR_UP && behavior != Constants.BEHAVIOR_DOWN)
 				{
 					isUnitBall = true;	
 				}
@@ -143,8 +143,8 @@ public class mgCharacterBall
 				enAnimation a = mgHelpWindows.HelpAnimations.Peek();
 				behavior = a.animation.behavior;
 				
-				if(behavior != Constants.BEHAVIOR_HORIZONTAL_ROLLING_LEFT && behavior != Constants.BEHAVIOR_HORIZONTAL_ROLLING_RIGHT &&
-					behavior != Constants.BEHAVIOR_VERTICAL_ROLLING_UP && behavior != Constants.BEHAVIOR_VERTICAL_ROLLING_DOWN)
+				if(behavior != Constants.BEHAVIOR_LEFT && behavior != Constants.BEHAVIOR_RIGHT &&
+					behavior != Constants.BEHAVIOR_UP && behavior != Constants.BEHAVIOR_DOWN)
 				{
 					isUnitBall = true;	
 				}
@@ -184,7 +184,7 @@ public class mgCharacterBall
 			behavior = a.animation.behavior;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_HORIZONTAL_ROLLING_LEFT && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_LEFT && deltaTime > 0.03f)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_HORIZONTAL);
 			
@@ -197,7 +197,7 @@ public class mgCharacterBall
 			state++;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_HORIZONTAL_ROLLING_RIGHT && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_RIGHT && deltaTime > 0.03f)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_HORIZONTAL);	
 
@@ -210,7 +210,7 @@ public class mgCharacterBall
 			state--;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_VERTICAL_ROLLING_UP && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_UP && deltaTime > 0.03f)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_VERTICAL);
 			
@@ -223,7 +223,7 @@ public class mgCharacterBall
 			state++;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_VERTICAL_ROLLING_DOWN && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_DOWN && deltaTime > 0.03f)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_VERTICAL);
 			

@@ -59,28 +59,28 @@ public class mgCharacterSounds {
 	
 	public enSoundItem getRollSound()
 	{
-		if(go.boardObject.Type == Constants.SQUIRREL){
+		if(go.boardObject.Type == Constants.UNIT_SQUIRREL){
 			return RollSquirrel;
 		}
-		if(go.boardObject.Type == Constants.BEAR){
+		if(go.boardObject.Type == Constants.UNIT_BEAR){
 			return RollBear;
 		}
-		if(go.boardObject.Type == Constants.CROCODILE){
+		if(go.boardObject.Type == Constants.UNIT_ALLIGATOR){
 			return RollCrocodile;
 		}
-		if(go.boardObject.Type == Constants.HORIZONTAL_HOG){
+		if(go.boardObject.Type == Constants.UNIT_HOG){
 			return RollHog;
 		}
-		if(go.boardObject.Type == Constants.PORCUPINE){
+		if(go.boardObject.Type == Constants.UNIT_PORCUPINE){
 			return RollPorcupine;
 		}
-		if(go.boardObject.Type == Constants.SNAKE){
+		if(go.boardObject.Type == Constants.UNIT_SNAKE){
 			return RollSnake;
 		}
-		if(go.boardObject.Type == Constants.MOUSE){
+		if(go.boardObject.Type == Constants.UNIT_SQUIRRELEVIL){
 			return RollMouse;
 		}
-		if(go.boardObject.Type == Constants.WOLF){
+		if(go.boardObject.Type == Constants.UNIT_WOLF){
 			return RollWolf;
 		}
 		return null;

@@ -45,8 +45,8 @@ public class mgMicroAnimations : IMicroAnimationRunner
 	
 	public bool IsNotificationOnly()
 	{
-		if(go.boardObject.Type == Constants.CROCODILE ||
-			go.boardObject.Type == Constants.SNAKE ) return true;
+		if(go.boardObject.Type == Constants.UNIT_ALLIGATOR ||
+			go.boardObject.Type == Constants.UNIT_SNAKE ) return true;
 		
 		return false;
 	}

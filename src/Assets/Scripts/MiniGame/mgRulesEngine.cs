@@ -65,7 +65,7 @@ public class mgRulesEngine
 
             // do "food chain trying", maybe sth is nearby
 
-            for (bool foodChainRepeat = true; foodChainRepeat && GameData.Instance.GameStatus == GameData.STATUS_IN_GAME; foodChainRepeat = ExecuteFoodChain())
+            for (bool foodChainRepeat = true; foodChainRepeat && GameData.Instance.GameStatus == Constants.GAME_STATUS_PLAY; foodChainRepeat = ExecuteFoodChain())
                 ;     // repeat food chain trying while its returning true
         }
 
@@ -89,13 +89,13 @@ public class mgRulesEngine
         targetCol = sourceCol;
 
         // preset target position better
-        if (GameData.Instance.Move.behavior == GameData.DIRECTION_UP)
+        if (GameData.Instance.Move.behavior == Constants.DIRECTION_UP)
             targetRow = 0;
-        else if (GameData.Instance.Move.behavior == GameData.DIRECTION_DOWN)
+        else if (GameData.Instance.Move.behavior == Constants.DIRECTION_DOWN)
             targetRow = GameData.Instance.Matrix.BoardObjects.Length - 1;
-        else if (GameData.Instance.Move.behavior == GameData.DIRECTION_LEFT)
+        else if (GameData.Instance.Move.behavior == Constants.DIRECTION_LEFT)
             targetCol = 0;
-        else if (GameData.Instance.Move.behavior == GameData.DIRECTION_RIGHT)
+        else if (GameData.Instance.Move.behavior == Constants.DIRECTION_RIGHT)
             targetCol = GameData.Instance.Matrix.BoardObjects[0].Length - 1;
 
         // prepare for actual mov
@@ -153,7 +153,7 @@ public class mgRulesEngine
         isMoveEndedAnimationRegistered = false;
 
         // target not empty, maybe obstacle or other object, cant execute move
-        if (BoardObjects[stepTargetRow][stepTargetCol].Type != GameData.TYPE_EMPTY)
+        if (BoardObjects[stepTargetRow][stepTargetCol].Type != Constants.UNIT_EMPTY)
         {
             return false;
         }
@@ -243,7 +243,7 @@ public class mgRulesEngine
 
                 if (source.Type == 'S')
                 {
-                    GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                    GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
                 }
             }
         }
@@ -272,31 +272,31 @@ public class mgRulesEngine
                 enBoardObject left = getNeighbour(actor.PositionRow, actor.PositionCol - 1);
 
                 // try to roll kill
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_UP && !foodChainEvent && up != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_UP && !foodChainEvent && up != null)
                     foodChainEvent |= TryRollKill(actor, up);
 
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_UP && !foodChainEvent && up != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_UP && !foodChainEvent && up != null)
                     foodChainEvent |= TryRollKill(up, actor);
 
                 // try to roll kill
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_RIGHT && !foodChainEvent && right != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_RIGHT && !foodChainEvent && right != null)
                     foodChainEvent |= TryRollKill(actor, right);
 
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_RIGHT && !foodChainEvent && right != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_RIGHT && !foodChainEvent && right != null)
                     foodChainEvent |= TryRollKill(right, actor);
 
                 // try to roll kill
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_DOWN && !foodChainEvent && down != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_DOWN && !foodChainEvent && down != null)
                     foodChainEvent |= TryRollKill(actor, down);
 
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_DOWN && !foodChainEvent && down != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_DOWN && !foodChainEvent && down != null)
                     foodChainEvent |= TryRollKill(down, actor);
 
                 // try to roll kill
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_LEFT && !foodChainEvent && left != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_LEFT && !foodChainEvent && left != null)
                     foodChainEvent |= TryRollKill(actor, left);
 
-                if (GameData.Instance.Move.behavior == GameData.DIRECTION_LEFT && !foodChainEvent && left != null)
+                if (GameData.Instance.Move.behavior == Constants.DIRECTION_LEFT && !foodChainEvent && left != null)
                     foodChainEvent |= TryRollKill(left, actor);
 
                 // special case for bow, surround
@@ -482,16 +482,16 @@ public class mgRulesEngine
             // if killed squirell thiss  a problem
             if (source.Type == 'S')
             {
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
             }
             else if (source.Type == 'A' && target.Type == 's')
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
             else if (source.Type == 'A' && target.Type == 'H')
             {
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
             }
             else if (source.Type == 'A' && !CheckForAliveAcorn())
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_WIN;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_WIN;
 
             GameData.Instance.AnimationsManager.AddAnimationRollKill(target, source, sourceObject);
         }
@@ -538,16 +538,16 @@ public class mgRulesEngine
 
             if (source.Type == 'S')
             {
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
             }
             else if (source.Type == 'A' && target.Type == 's')
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
             else if (source.Type == 'A' && target.Type == 'H')
             {
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_FAILED;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_LOST;
             }
             else if (source.Type == 'A' && !CheckForAliveAcorn())
-                GameData.Instance.GameStatus = GameData.STATUS_COMPLETE_WIN;
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_WIN;
 
             GameData.Instance.AnimationsManager.AddAnimationEat(target, source);
         }
@@ -659,7 +659,7 @@ public class mgRulesEngine
             return null;
 
         enBoardObject neighbour = BoardObjects[row][col];
-        if (neighbour.Type == GameData.TYPE_EMPTY)
+        if (neighbour.Type == Constants.UNIT_EMPTY)
             return null;
 
         if (!neighbour.IsAlive)

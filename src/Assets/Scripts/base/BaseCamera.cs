@@ -123,7 +123,7 @@ public class BaseCamera : MonoBehaviour {
 
         if (BaseCamera.CurrentScreen == -1)
         {
-            BaseCamera.LoadScreenComplete(Screens.SCREEN_TYPE_START);
+            BaseCamera.LoadScreenComplete(Constants.SCREEN_START);
         }
     }
 
@@ -144,7 +144,7 @@ public class BaseCamera : MonoBehaviour {
     public void OnApplicationPause()
     {
 
-        if (BaseCamera.CurrentScreen == Screens.SCREEN_TYPE_GAME && GameData.Instance.isGUILayerActive == false && GameData.Instance.IsHelpDisplayed == false)
+        if (BaseCamera.CurrentScreen == Constants.SCREEN_GAME && GameData.Instance.isGUILayerActive == false && GameData.Instance.IsHelpDisplayed == false)
         {
             BaseCamera.GUIHolder.OpenPauseMenu();
             if (Menu_inGameLogic.Instance != null){
@@ -176,16 +176,16 @@ public class BaseCamera : MonoBehaviour {
 
         if (BaseCamera.NextScreen ==BaseCamera.CurrentScreen ){
          //unload what you have done
-           if(screen==Screens.SCREEN_TYPE_START){
+           if(screen==Constants.SCREEN_START){
               BaseCamera.preloadedStartMenu.SetActive(false);
 
-            }else if(screen==Screens.SCREEN_TYPE_LEVEL){
+            }else if(screen==Constants.SCREEN_LEVEL){
               BaseCamera.preloadedLevelMenu.SetActive(false);
 
-            }else if(screen==Screens.SCREEN_TYPE_PACKAGE){
+            }else if(screen==Constants.SCREEN_PACKAGE){
               BaseCamera.preloadedPackageMenu.SetActive(false);
 
-            }else if(screen==Screens.SCREEN_TYPE_GAME){
+            }else if(screen==Constants.SCREEN_GAME){
               BaseCamera.preloadedGame.SetActive(false);
 
             }
@@ -195,7 +195,7 @@ public class BaseCamera : MonoBehaviour {
 
 
 
-        if (screen == Screens.SCREEN_TYPE_START)
+        if (screen == Constants.SCREEN_START)
         {
 
             //the search bar is visible because it's on Start Menu
@@ -205,26 +205,26 @@ public class BaseCamera : MonoBehaviour {
             BaseCamera.preloadedGame.SetActive(false);
           
         }
-        else if (screen == Screens.SCREEN_TYPE_LEVEL)
+        else if (screen == Constants.SCREEN_LEVEL)
         {
             BaseCamera.preloadedStartMenu.SetActive(false);
             BaseCamera.preloadedPackageMenu.SetActive(false);
             BaseCamera.preloadedLevelMenu.SetActive(true);
             BaseCamera.preloadedGame.SetActive(false);
         }
-        else if (screen == Screens.SCREEN_TYPE_PACKAGE)
+        else if (screen == Constants.SCREEN_PACKAGE)
         {
             BaseCamera.preloadedStartMenu.SetActive(false);
             BaseCamera.preloadedPackageMenu.SetActive(true);
             BaseCamera.preloadedLevelMenu.SetActive(false);
             BaseCamera.preloadedGame.SetActive(false);
         }
-        else if (screen == Screens.SCREEN_TYPE_GAME)
+        else if (screen == Constants.SCREEN_GAME)
         {
             BaseCamera.preloadedStartMenu.SetActive(false);
             BaseCamera.preloadedPackageMenu.SetActive(false);
             BaseCamera.preloadedLevelMenu.SetActive(false);
-            if (BaseCamera.CurrentScreen == Screens.SCREEN_TYPE_GAME)
+            if (BaseCamera.CurrentScreen == Constants.SCREEN_GAME)
             {
                 BaseCamera.preloadedGame.SetActive(false);
             }

@@ -193,8 +193,8 @@ public class Main :BaseCamera
 
 			bool wasTouchEvent = false;
 
-            if (GameData.Instance.input.InputTouchPhase == TouchPhase.Began ||
-                GameData.Instance.input.InputTouchPhase == TouchPhase.Ended)
+            if (GameData.Instance.input != null && (GameData.Instance.input.InputTouchPhase == TouchPhase.Began ||
+                GameData.Instance.input.InputTouchPhase == TouchPhase.Ended))
             {
                 wasTouchEvent = true;
             }
@@ -213,7 +213,7 @@ public class Main :BaseCamera
         private void HandleBackButtonClick()
         {
             // if we are in pause menu and we press back button, unpause and return to game
-            if (BaseCamera.CurrentScreen == Screens.SCREEN_TYPE_GAME)
+            if (BaseCamera.CurrentScreen == Constants.SCREEN_GAME)
             {
                 //if help windows is displayed just hide it and return to game
                 if (GameData.Instance.IsHelpDisplayed) {
@@ -260,7 +260,7 @@ public class Main :BaseCamera
                     }
 
 
-                    BaseCamera.LoadScreen(Screens.SCREEN_TYPE_LEVEL);
+                    BaseCamera.LoadScreen(Constants.SCREEN_LEVEL);
                 }
                 else
                 {
@@ -273,13 +273,13 @@ public class Main :BaseCamera
 
 
             }
-            else if (BaseCamera.CurrentScreen == Screens.SCREEN_TYPE_LEVEL)
+            else if (BaseCamera.CurrentScreen == Constants.SCREEN_LEVEL)
             {
-                BaseCamera.LoadScreen(Screens.SCREEN_TYPE_PACKAGE);
+                BaseCamera.LoadScreen(Constants.SCREEN_PACKAGE);
             }
-            else if (BaseCamera.CurrentScreen == Screens.SCREEN_TYPE_PACKAGE)
+            else if (BaseCamera.CurrentScreen == Constants.SCREEN_PACKAGE)
             {
-                BaseCamera.LoadScreen(Screens.SCREEN_TYPE_START);
+                BaseCamera.LoadScreen(Constants.SCREEN_START);
             }
             else
             {
@@ -306,7 +306,7 @@ public class Main :BaseCamera
 
         private void HandleMenuButtonClick()
         {
-            if (BaseCamera.CurrentScreen == Screens.SCREEN_TYPE_GAME)
+            if (BaseCamera.CurrentScreen == Constants.SCREEN_GAME)
             {
                 GameObject obj_menu_inGame_Pause = PrefabResolutionLoader.GetCurrentByName("Menu_inGame_Pause");
                 //if it's not open open it

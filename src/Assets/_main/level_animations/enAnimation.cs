@@ -29,7 +29,7 @@ public struct enAnimation {
 	// @param:  int layer, enBoardObject boardObject,enAnimationType animation,int row,int col,
 	//			enSoundItem soundOnStart
 	// ----
-	public enAnimation (int layer, enBoardObject boardObject, enAnimationType animation, int row, int col, enSoundItem soundOnStart)
+	public enAnimation (int layer, enBoardObject boardObject, enAnimationType animation, int row = 0, int col = 0, enSoundItem soundOnStart = null)
 	{
 		// Initialization
 		this.layer = layer;

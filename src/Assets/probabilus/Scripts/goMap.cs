@@ -142,7 +142,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 			// narrange the position of pages
 			levelsPages[i].transform.localPosition = new Vector3(i * WorldSize.x - idCenter * WorldSize.x, 0f, 0f);
 			
-			int lockStatus = (int)enPackageLockStatus.Unlocked;
+			int lockStatus = (int)Constants.PAGE_STATUS_OPENED;
 			
 			if (i == 1)
 			{
@@ -159,11 +159,11 @@ public class goMap : MonoBehaviour, IPackageSelect
 				
 				if (GameData.Instance.GodMode)
 				{
-					lockStatus = (int)enPackageLockStatus.Unlocked;
+					lockStatus = (int)Constants.PAGE_STATUS_OPENED;
 				}
 				
-				if (lockStatus == (int)enPackageLockStatus.Animating)
-					lockStatus = (int)enPackageLockStatus.Locked;
+				if (lockStatus == (int)Constants.PAGE_STATUS_ANIMATING)
+					lockStatus = (int)Constants.PAGE_STATUS_LOCKED;
 				
 				SetLockDisplayStatus(levelsPages[i], lockStatus);
 			}
@@ -188,7 +188,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 			{
 				int lockStatus = package.PageLockStatus[i];
 
-				if (lockStatus == (int)enPackageLockStatus.Animating)
+				if (lockStatus == (int)Constants.PAGE_STATUS_ANIMATING)
 				{
 					isAnimating = true;
 					AnimateUnlock(i - 1, i);
@@ -221,10 +221,10 @@ public class goMap : MonoBehaviour, IPackageSelect
 		}
 		
 		dtPackageScore packageScore = GameData.Instance.PlayerScore.GetPackage(GameData.Instance.packageId);
-		packageScore.UpdatePageLockStatus(idUnlocked, enPackageLockStatus.Unlocked);
+		packageScore.UpdatePageLockStatus(idUnlocked, Constants.PAGE_STATUS_OPENED);
 		
 		ClearDisplayFlags(levelsMarks[idUnlocked]);
-		SetLevelsDrawingStatus(levelsMarks[idUnlocked], (int)enPackageLockStatus.Unlocked);
+		SetLevelsDrawingStatus(levelsMarks[idUnlocked], (int)Constants.PAGE_STATUS_OPENED);
 		RedrawLevels(levelsMarks[idUnlocked]);
 		
 		
@@ -363,7 +363,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 
 
 			marks[i].stars = 0;
-			marks[i].isLocked = (lockStatus == (int)enPackageLockStatus.Locked) ? true : false;
+			marks[i].isLocked = (lockStatus == (int)Constants.PAGE_STATUS_LOCKED) ? true : false;
 
 			if (GameData.Instance.PlayerScore.score.ContainsKey(key))
 			{
@@ -391,7 +391,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 					
 					btn_fullVersion[toPageById].SetActive(true);
 					
-					SetLockDisplayStatus(levelsPages[toPageById], (int)enPackageLockStatus.Unlocked);
+					SetLockDisplayStatus(levelsPages[toPageById], (int)Constants.PAGE_STATUS_OPENED);
 				}
 			}
 		}
@@ -492,7 +492,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 				script.MoveRight(-1 * WorldSize.x);
 			}
 		}
-		else if (GameData.Instance.input.InputTouchPhase == TouchPhase.Ended)
+		else if (GameData.Instance.input != null && GameData.Instance.input.InputTouchPhase == TouchPhase.Ended)
 		{
 			for (int i = 0; i < levels_division.Length; i ++)
 			{

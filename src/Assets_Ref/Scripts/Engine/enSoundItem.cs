@@ -9,7 +9,7 @@ public class enSoundItem
 	{
 		this.name = n;		
 	}
-	public enSoundItem(string n, ulong d, float t, float v)
+	public enSoundItem(string n, ulong d, float t = 0f, float v = 1f)
 	{
 		this.name = n;
 		this.delay = d;

@@ -31,7 +31,7 @@ public class mgLoadGame
         MicroAnimationsManager.Instance.ClearRunners();
         GameDataInstance.AnimationsManager.WorldAnimations.Clear();
 
-        GameDataInstance.GameStatus = GameData.STATUS_IN_GAME;
+        GameDataInstance.GameStatus = Constants.GAME_STATUS_PLAY;
 
         // animation initializations
         GameDataInstance.flagAnimateLevelLoad = true;

@@ -175,7 +175,7 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 			{
 				dtPackageScore pkg		=	GameData.Instance.PlayerScore.GetPackage(i + 1);
 			
-				if( pkg.GetPackageStatus() == (int)dtPackageScore.packageStatus.open)
+				if( pkg.GetPackageStatus() == (int)Constants.PAGE_STATUS_OPENED)
 				{
 					lockedObjects[i]	=	false;
 				}
@@ -284,9 +284,9 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 		dtPackageScore centerPackage = GameData.Instance.PlayerScore.GetPackage(idCenter + 1);
 		int status = centerPackage.GetPackageStatus();
 
-		if(status == (int)dtPackageScore.packageStatus.close_available)
+		if(status == (int)Constants.PAGE_STATUS_ANIMATING)
 		{
-			centerPackage.UpdatePageLockStatus(0 , (int)dtPackageScore.packageStatus.open);
+			centerPackage.UpdatePageLockStatus(0 , (int)Constants.PAGE_STATUS_OPENED);
 			lockedObjects[idCenter]	=	false;
 			selectorScript.Init(idCenter , this , objects , lockedObjects);
 
@@ -418,9 +418,9 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 				{
 					if(isRating)
 					{
-						if(BaseCamera.CurrentScreen == (int)MenuScreen.mainMenu)
+						if(BaseCamera.CurrentScreen == (int)Constants.SCREEN_PACKAGE)
 						{
-							BaseCamera.LoadScreen((int)MenuScreen.mainMenu);
+							BaseCamera.LoadScreen((int)Constants.SCREEN_PACKAGE);
 						}
 						isRating = false;
 					}
@@ -452,7 +452,7 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 						GameData.Instance.IsPreviouslyRated = true;
 
 						dtPackageScore pkg		=	GameData.Instance.PlayerScore.GetPackage(i + 1);
-						pkg.UpdatePageLockStatus(0 , (int)dtPackageScore.packageStatus.open);
+						pkg.UpdatePageLockStatus(0 , (int)Constants.PAGE_STATUS_OPENED);
 
 						GameData.Instance.DatabaseManager.SaveState();
 

@@ -386,7 +386,7 @@ public class preloadGame : ManagedMonoBehavior
             for (var i = 1; i < Constants.LEVELS_PAGES_DEFAULT_LOCK_STATUS[0].Length; i++)
             {
                 if (!GameData.Instance.islt &&
-                    (package_score.PageLockStatus[i] == (int)dtPageLockStatus.LOCKED &&
+                    (package_score.PageLockStatus[i] == (int)Constants.PAGE_STATUS_LOCKED &&
                      package_score.completeLevelCount == levels_unlock_definitions[i]))
                 {
                     unlockPageId = i;
@@ -395,7 +395,7 @@ public class preloadGame : ManagedMonoBehavior
                         
             if (unlockPageId > -1)
             {
-                package_score.UpdatePageLockStatus(unlockPageId, (int)dtPageLockStatus.UNLOCKED);
+                package_score.UpdatePageLockStatus(unlockPageId, (int)Constants.PAGE_STATUS_OPENED);
             }
             else
             {
@@ -408,9 +408,9 @@ public class preloadGame : ManagedMonoBehavior
                         num_to_unlock_next_package)
                     {
                         var next_package_score = GameData.Instance.PlayerScore.GetPackage(next_packageId);
-                        if (next_package_score.GetPackageStatus() == (int)dtPageLockStatus.LOCKED)
+                        if (next_package_score.GetPackageStatus() == (int)Constants.PAGE_STATUS_LOCKED)
                         {
-                            next_package_score.UpdatePageLockStatus(0, (int)dtPageLockStatus.UNLOCKED); //Open level page
+                            next_package_score.UpdatePageLockStatus(0, (int)Constants.PAGE_STATUS_OPENED); //Open level page
                         }
                     }
                 }
