@@ -24,7 +24,7 @@ public static class Program
 	{
 		Player.PrefsPath = prefsPath;
 		Player.LoadScene("Splash");
-		Player.Wait(2f);
+		Player.Wait(3f);
 	}
 
 	// Runs one command line; false once it asks to quit.
