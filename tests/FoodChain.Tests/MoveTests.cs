@@ -1,78 +1,120 @@
+using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
+// A move plays out: a swipe on an animal of a level on the game screen; the rules, the animations and
+// their events (mgAnimations, goAnimationEvents, the PrefabsActors clips), frame by frame.
 [Collection("game")]
 public class MoveTests
 {
-	static GameObject cam;
+	static readonly Dictionary<char, string> Codes = new Dictionary<char, string> {
+		{ 'S', "SQR_A1" }, { 'W', "WLF_A1" }, { 'H', "HOG_A1" }, { 'P', "PRC_A1" }, { 'M', "SWM_A1" },
+		{ 'a', "ACN_A1" }, { 'A', "ACG_A1" }, { '^', "TRE_A2" }, { '.', "------" } };
 
-	// Level 1 of package 1 made of the given 6 rows, loaded by mgLoadGame; the pieces placed from their prefabs.
-	static enBoardMatrix Load(params string[] rows)
+	// Starts the game and opens level 1 of the package made of these rows (the rest empty), as a tap on
+	// its mark does; every tutorial was seen before.
+	static enBoardMatrix Play(int package, params string[] rows)
 	{
-		Game.NewState();
-		new mgHelpWindows();
-		new GameObject("Micro").AddComponent<MicroAnimationsManager>();
-		cam = new GameObject("Camera");
-		cam.AddComponent<Camera>().orthographicSize = 3.6f;
-		GameObject holder = new GameObject("Main");
-		holder.SetActive(false);
-		Main main = holder.AddComponent<Main>();
-		BaseCamera.Instance = main;
-		GameData.Instance.mainScript = main;
-		main.LevelsAssets[0] = (TextAsset)typeof(TextAsset).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(string) }, null)
-			.Invoke(new object[] { "P1", "test\n" + string.Join("\n", rows) });
-		GameData.Instance.GameLoader.LoadLevel(1, 1);
-		foreach (enBoardObject bo in GameData.Instance.Matrix.SortedBoardObjects)
-		{
-			GameObject go = (GameObject)Object.Instantiate(main.GetPrefabActor(bo.Type));
-			if (bo.Type == '^')
-				go.GetComponent<goTree>().InitObject(bo.TypeTextureOffset, bo.PositionRow, bo.PositionCol);
-			else
-			{
-				bo.scriptBoardObject = go.GetComponent<goBoardObject>();
-				bo.scriptBoardObject.boardObject = bo;
-			}
-		}
-		MicroAnimationsManager.Instance.Begin();
-		Player.Step(2);
+		Game.Start();
+		for (int w = 1; w <= 16; w++)
+			GameData.Instance.HelpAutoWindows.ApproveWindow(w);
+		string text = "level";
+		for (int r = 0; r < 6; r++)
+			text += "\n" + string.Join(",", new List<char>((r < rows.Length ? rows[r] : "").PadRight(8, '.')).ConvertAll(c => Codes[c]));
+		BaseCamera.Instance.LevelsAssets[package - 1] = (TextAsset)typeof(TextAsset).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance,
+			null, new[] { typeof(string), typeof(string) }, null).Invoke(new object[] { "P" + package, text });
+		GameData.Instance.packageId = package;
+		GameData.Instance.levelId = 1;
+		BaseCamera.LoadScreen(Constants.SCREEN_GAME);
+		Player.Wait(2);
 		return GameData.Instance.Matrix;
 	}
 
-	static void Swipe(enBoardObject bo, int direction)
+	static enBoardObject Piece(char type)
 	{
-		Vector3 p = Camera.main.WorldToScreenPoint(bo.scriptBoardObject.transform.position);
-		Vector2 from = new Vector2(p.x, p.y);
-		Vector2 d = direction == 6 ? new Vector2(100, 0) : direction == 4 ? new Vector2(-100, 0) : direction == 8 ? new Vector2(0, 100) : new Vector2(0, -100);
-		preloadGame.TouchedObject = bo;
-		GameData.Instance.input = new PxInputData { InputPosition = from, InitialInputPosition = from, InputTouchPhase = TouchPhase.Began };
-		Player.Step();
-		GameData.Instance.input = new PxInputData { InputPosition = from + d, InitialInputPosition = from, InputTouchPhase = TouchPhase.Moved };
-		Player.Step();
-		GameData.Instance.input = null;
+		return GameData.Instance.Matrix.SortedBoardObjects.Find(o => o.Type == type);
 	}
 
-	static bool Playing => GameData.Instance.Matrix.checkActiveAnimations() || GameData.Instance.AnimationsManager.WorldAnimations.Count > 0;
-
-	static int Settle()
+	// the player's swipe to the right from the piece
+	static void SwipeRight(enBoardObject o)
 	{
-		int frames = 0;
-		while (Playing && frames < 300) { Player.Step(); frames++; }
-		return frames;
+		Vector3 p = Camera.main.WorldToScreenPoint(o.scriptBoardObject.transform.position);
+		Game.Run(string.Format(CultureInfo.InvariantCulture, "swipe {0} {1} {2} {1}", p.x, p.y, p.x + 150));
 	}
 
-	const string E = "------,------,------,------,------,------,------,------";
+	static Vector3 Cell(int row, int col)
+	{
+		return new Vector3(col - 3.5f, 1.6f - row, row * -0.1f);
+	}
+
+	static GameObject Menu(string name)
+	{
+		return PrefabResolutionLoader.GetCurrentByName(name);
+	}
 
 	[Fact]
-	public void RollStopsAtTree()
+	public void RollStopsBeforeTheTreeAndCountsTheMove()
 	{
-		enBoardMatrix m = Load("SQR_A1,------,------,------,TRE_A2,------,------,------", E, E, E, E, E);
-		enBoardObject sq = m.GetSquirrel();
-		Swipe(sq, 6);
-		Assert.Equal(3, sq.PositionCol);
+		Play(1, "S...^", "", "", "", "", ".......A");
+		enBoardObject squirrel = Piece('S');
+		SwipeRight(squirrel);
+		Assert.Equal(3, squirrel.PositionCol);
 		Assert.Equal(1, GameData.Instance.NumOfMoves);
-		int f = Settle();
-		System.Console.WriteLine("frames " + f + "\n" + string.Join("\n", Game.Log));
-		Assert.Equal(new Vector3(-0.5f, 1.6f, 0), sq.scriptBoardObject.transform.position);
+		Assert.NotEqual(Cell(0, 3), squirrel.scriptBoardObject.transform.position);     // still rolling
+
+		Player.Wait(2);
+		Assert.Equal(Cell(0, 3), squirrel.scriptBoardObject.transform.position);
+		Assert.Empty(GameData.Instance.AnimationsManager.WorldAnimations);
+		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
+	}
+
+	[Fact]
+	public void SquirrelEatsTheAcornBesideItsStop()
+	{
+		Play(1, "S....a", "", "", "", "", ".......A");
+		enBoardObject acorn = Piece('a');
+		SwipeRight(Piece('S'));
+		Assert.False(acorn.IsAlive);
+		Assert.Equal(Cell(0, 5), acorn.scriptBoardObject.transform.position);
+
+		Player.Wait(3);
+		Assert.Equal(new Vector3(-5, -10, 0), acorn.scriptBoardObject.transform.position);    // gone from the board
+		Assert.Equal(Cell(0, 4), Piece('S').scriptBoardObject.transform.position);
+		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
+	}
+
+	[Theory]
+	[InlineData(1, 'S', "S......W", Constants.LEVEL_FAILED_WOLF_KILL_SQUIRREL)]
+	[InlineData(1, 'S', "S......P", Constants.LEVEL_FAILED_PORCUPINE_KILL_SQUIRREL)]
+	[InlineData(1, 'H', "H......A", Constants.LEVEL_FAILED_HOG_EAT_ACORN)]
+	[InlineData(3, 'S', "S...M", Constants.LEVEL_FAILED_SQUIRREL_IN_SWAMP)]
+	public void LosingMoveEndsTheLevelWithItsOpponent(int package, char mover, string row, int failedType)
+	{
+		Play(package, row, "", "", "", "S", ".......A");
+		SwipeRight(Piece(mover));
+		Assert.Equal(Constants.GAME_STATUS_LOST, GameData.Instance.GameStatus);
+		Assert.Equal(failedType, GameData.Instance.LevelFailedType);
+		Assert.Null(Menu("Menu_levelFailed"));
+
+		Player.Wait(6);
+		Assert.Empty(GameData.Instance.AnimationsManager.WorldAnimations);
+		Assert.True(GameData.Instance.flagAnimateLevelEnd);
+		Assert.NotNull(Menu("Menu_levelFailed"));
+	}
+
+	[Fact]
+	public void TakingTheLastGoldenAcornWinsTheLevel()
+	{
+		Play(1, "S......A");
+		SwipeRight(Piece('S'));
+		Assert.Equal(Constants.GAME_STATUS_WIN, GameData.Instance.GameStatus);
+		Assert.Null(Menu("Menu_levelComplete"));
+
+		Player.Wait(6);
+		Assert.True(GameData.Instance.flagAnimateLevelEnd);
+		Assert.NotNull(Menu("Menu_levelComplete"));
+		Assert.Equal(Constants.LEVEL_FAILED_NONE, GameData.Instance.LevelFailedType);
 	}
 }

@@ -477,7 +477,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 	
 	void HandleUserTouchObject()
 	{
-		if (GameData.Instance.inputRaycastResult && GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
+		if (GameData.Instance.inputRaycastResult && GameData.Instance.input != null && GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
 		{
 			if (btn_fullVersion[idCenter] == GameData.Instance.inputRaycastHit.collider.gameObject)
 			{

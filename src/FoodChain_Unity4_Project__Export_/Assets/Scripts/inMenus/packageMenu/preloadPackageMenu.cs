@@ -434,7 +434,7 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
     {
 		if ((GameData.Instance.inputRaycastResult)&&(GameData.Instance.inputRaycastHit.collider != null)&&(GameData.Instance.inputRaycastHit.collider.gameObject != null))
         {
-			if (GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
+			if (GameData.Instance.input != null && GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
             {
 				for(int i = 0; i < fullButtons.Length; i++)
 				{

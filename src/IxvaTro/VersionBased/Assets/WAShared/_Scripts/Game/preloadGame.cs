@@ -301,7 +301,7 @@ public class preloadGame : ManagedMonoBehavior
 
     void Update()
     {        
-        if (GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
+        if (GameData.Instance.input != null && GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
         {
             calcTouchedObject();
         }
