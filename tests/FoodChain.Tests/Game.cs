@@ -14,18 +14,19 @@ public static class Game
 {
 	public static List<string> Log = new List<string>();
 
-	public static void Start()
+	// prefsPath: the PlayerPrefs file that a later start finds again; null keeps them in memory for this start only.
+	public static void Start(string prefsPath = null)
 	{
-		NewState();
-		Program.Start(null);
+		NewState(prefsPath);
+		Program.Start(prefsPath);
 	}
 
-	// A new engine (PlayerPrefs in memory kept unless forgetPrefs) and the game's statics as at a new start.
-	public static void NewState()
+	// A new engine and the game's statics as at a new start of the player.
+	public static void NewState(string prefsPath = null)
 	{
 		Log.Clear();
 		Player.LogWriter = Log.Add;
-		Player.PrefsPath = null;
+		Player.PrefsPath = prefsPath;
 		Player.Reset();
 		typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		foreach (string f in new string[] { "preloadedLevelMenu", "preloadedPackageMenu", "preloadedStartMenu", "preloadedGame" })

@@ -86,13 +86,13 @@ public class MoveTests
 	}
 
 	[Theory]
-	[InlineData(1, 'S', "S......W", Constants.LEVEL_FAILED_WOLF_KILL_SQUIRREL)]
-	[InlineData(1, 'S', "S......P", Constants.LEVEL_FAILED_PORCUPINE_KILL_SQUIRREL)]
-	[InlineData(1, 'H', "H......A", Constants.LEVEL_FAILED_HOG_EAT_ACORN)]
-	[InlineData(3, 'S', "S...M", Constants.LEVEL_FAILED_SQUIRREL_IN_SWAMP)]
-	public void LosingMoveEndsTheLevelWithItsOpponent(int package, char mover, string row, int failedType)
+	[InlineData(1, 'S', "S......W", ".......A", Constants.LEVEL_FAILED_WOLF_KILL_SQUIRREL)]
+	[InlineData(1, 'S', "S......P", ".......A", Constants.LEVEL_FAILED_PORCUPINE_KILL_SQUIRREL)]
+	[InlineData(1, 'H', "H......A", "S", Constants.LEVEL_FAILED_HOG_EAT_ACORN)]
+	[InlineData(3, 'S', "S...M", ".......A", Constants.LEVEL_FAILED_SQUIRREL_IN_SWAMP)]
+	public void LosingMoveEndsTheLevelWithItsOpponent(int package, char mover, string top, string bottom, int failedType)
 	{
-		Play(package, row, "", "", "", "S", ".......A");
+		Play(package, top, "", "", "", "", bottom);
 		SwipeRight(Piece(mover));
 		Assert.Equal(Constants.GAME_STATUS_LOST, GameData.Instance.GameStatus);
 		Assert.Equal(failedType, GameData.Instance.LevelFailedType);

@@ -125,7 +125,6 @@ public class Menu_packageSelect : MonoBehaviour
 			return;
 		}
 
-		System.Console.WriteLine("MPS " + name + " " + input.InputTouchPhase + " " + input.InputPosition.x + " touching=" + isTouching + " moving=" + isMoving + " c=" + idCenter + " n=" + pages.Length + " x0=" + pages[0].transform.localPosition.x+ " x1=" + pages[1].transform.localPosition.x + " min=" + minSwipe);
 		if(!isTouching || isMoving)
 			return;
 

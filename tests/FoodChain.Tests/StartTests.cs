@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("game")]
+public class StartTests
+{
+	[Fact]
+	public void SplashOpensTheStartScreenAndATapThePackages()
+	{
+		Game.Start();
+		Assert.Equal(Constants.SCREEN_START, BaseCamera.CurrentScreen);
+		Assert.NotNull(Game.Find("text_tap_to_play"));
+		Assert.NotNull(Game.Find("btn_settings"));
+
+		Game.Run("tap 400 240", "wait 2");
+		Assert.Equal(Constants.SCREEN_PACKAGE, BaseCamera.CurrentScreen);
+		Assert.NotNull(Game.Find("package_forest"));
+		Assert.Null(Game.Find("text_tap_to_play"));
+	}
+}
