@@ -331,6 +331,7 @@ public class Menu_mainMenuLogic : MonoBehaviour
                 if (mgUnityUtils.CheckGUIButtonClicked(btn_rate, GameData.Instance.input.InputPosition))
                 {
                     GameData.Instance.RedirectToMarket(false, true);
+                    GameData.Instance.IsPreviouslyRated = true;
                 }
                 else if (downOnMoreGames && mgUnityUtils.CheckGUIButtonClicked(btn_moreGames, GameData.Instance.input.InputPosition))
                 {

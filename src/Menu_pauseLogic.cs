@@ -115,7 +115,7 @@ public class Menu_pauseLogic : MonoBehaviour
 
 	void OnDisable ()
 	{
-		GameData.Instance.isGUILayerActive = false;
+		GameData.Instance.isGUILayerActive = GameData.Instance.IsHelpDisplayed;
 	}
 
 	void ButtonLight (GameObject button, bool status)
@@ -217,7 +217,6 @@ public class Menu_pauseLogic : MonoBehaviour
 			ButtonLight (btn_restart_pause, false);
 			ButtonLight (btn_music_pause, false);
 			ButtonLight (btn_sfx_pause, false);
-			UnFreeze ();
 		}
 	}
 }

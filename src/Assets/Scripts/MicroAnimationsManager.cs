@@ -68,7 +68,17 @@ public class MicroAnimationsManager : MonoBehaviour
 		{
 			yield return new WaitForSeconds(interval);
 			
-			int a = Random.Range(0, animations.Length);
+			// the kind of a piece drawn by lot
+			int a = -1;
+			if (runners.Count > 0)
+			{
+				IMicroAnimationRunner drawn = runners[Random.Range(0, runners.Count)];
+				for (int i = 0; i < animations.Length; i++)
+					if (drawn.CanRun(animations[i]))
+						a = i;
+			}
+			if (a < 0)
+				continue;
 			blinking.Clear();
 			offsets.Clear();
 			foreach (IMicroAnimationRunner r in runners)

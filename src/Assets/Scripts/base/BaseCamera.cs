@@ -141,10 +141,10 @@ public class BaseCamera : MonoBehaviour {
         BaseCamera.LoadScreenEnd();
     }
 
-    public void OnApplicationPause()
+    public void OnApplicationPause(bool paused)
     {
 
-        if (BaseCamera.CurrentScreen == Constants.SCREEN_GAME && GameData.Instance.isGUILayerActive == false && GameData.Instance.IsHelpDisplayed == false)
+        if (paused && BaseCamera.CurrentScreen == Constants.SCREEN_GAME && GameData.Instance.isGUILayerActive == false && GameData.Instance.IsHelpDisplayed == false)
         {
             BaseCamera.GUIHolder.OpenPauseMenu();
             if (Menu_inGameLogic.Instance != null){

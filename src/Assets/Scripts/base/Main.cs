@@ -318,6 +318,7 @@ public class Main :BaseCamera
                 else
                 {
                     Menu_inGameLogic.Instance.AnimateFadeIn();
+                    Menu_pauseLogic.Instance.UnFreeze();
                     PrefabResolutionLoader.Currents.Remove(obj_menu_inGame_Pause);
                     GameObject.Destroy(obj_menu_inGame_Pause);
                 }
