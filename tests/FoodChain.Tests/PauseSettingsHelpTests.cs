@@ -44,6 +44,14 @@ public class PauseSettingsHelpTests
 		return GameData.Instance.Matrix.SortedBoardObjects.Find(o => o.Type == 'S').scriptBoardObject.transform.position;
 	}
 
+	// the player's swipe to the right from the squirrel, then these commands
+	static void SwipeSquirrel(params string[] then)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(Squirrel());
+		Game.Run("swipe " + (int)p.x + " " + (int)p.y + " " + (int)(p.x + 150) + " " + (int)p.y);
+		Game.Run(then);
+	}
+
 	// where the pieces of the help window's mini board are
 	static string MiniBoard()
 	{
@@ -82,8 +90,7 @@ public class PauseSettingsHelpTests
 		}
 
 		// paused while the squirrel rolls: it stays where it is, then goes on to the golden acorn
-		Vector3 p = Camera.main.WorldToScreenPoint(Squirrel());
-		Game.Run("swipe " + (int)p.x + " " + (int)p.y + " " + (int)(p.x + 150) + " " + (int)p.y, "key Escape", "wait 1");
+		SwipeSquirrel("key Escape", "wait 1");
 		Vector3 paused = Squirrel();
 		Game.Run("wait 2");
 		Assert.Equal(paused, Squirrel());
@@ -97,8 +104,7 @@ public class PauseSettingsHelpTests
 	{
 		Play(null, "S..^...A", true);
 		Vector3 start = Squirrel();
-		Vector3 p = Camera.main.WorldToScreenPoint(start);
-		Game.Run("swipe " + (int)p.x + " " + (int)p.y + " " + (int)(p.x + 150) + " " + (int)p.y, "wait 2");
+		SwipeSquirrel("wait 2");
 		Assert.Equal(1, GameData.Instance.NumOfMoves);
 
 		Tap("btn_menu");
@@ -107,14 +113,15 @@ public class PauseSettingsHelpTests
 		Assert.Equal(0, GameData.Instance.NumOfMoves);
 		Assert.Equal(start, Squirrel());
 
-		// help: the four windows of package 1 (13-16), the board behind them does not move
+		// help: the four windows of package 1 (13-16, hand demos 1-4); the board behind them does not move
 		Tap("btn_menu");
 		Tap("btn_help_pause");
 		for (int i = 0; i < 4; i++)
 		{
 			Assert.True(GameData.Instance.IsHelpDisplayed);
 			Assert.True(GameData.Instance.isGUILayerActive);
-			Game.Run("swipe " + (int)p.x + " " + (int)p.y + " " + (int)(p.x + 150) + " " + (int)p.y, "wait 5");
+			Assert.Equal("ANM_help_window" + (i + 1), goHandHelper.Instance.animationName);
+			SwipeSquirrel("wait 5");
 			Tap("Help_button_ok");
 		}
 		Assert.False(GameData.Instance.IsHelpDisplayed);
