@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -39,6 +40,35 @@ public static class Game
 	{
 		foreach (string line in lines)
 			Program.Run(line);
+	}
+
+	static readonly Dictionary<char, string> Codes = new Dictionary<char, string> {
+		{ 'S', "SQR_A1" }, { 's', "MSE_A1" }, { 'H', "HOG_A1" }, { 'W', "WLF_A1" }, { 'B', "BER_A1" }, { 'G', "ALG_A1" },
+		{ 'K', "SNK_A1" }, { 'P', "PRC_A1" }, { 'T', "TPP_A1" }, { 'M', "SWM_A1" }, { 'a', "ACN_A1" }, { 'A', "ACG_A1" },
+		{ '^', "TRE_A2" }, { '.', "------" } };
+
+	// Gives a package these levels, as Levels/P<n> holds them: a board is its rows of piece letters split by '/'
+	// (rows and cells left out are empty).
+	public static void SetLevels(int package, params string[] boards)
+	{
+		string text = "";
+		foreach (string board in boards)
+		{
+			string[] rows = board.Split('/');
+			text += "level";
+			for (int r = 0; r < 6; r++)
+				text += "\n" + string.Join(",", new List<char>((r < rows.Length ? rows[r] : "").PadRight(8, '.')).ConvertAll(c => Codes[c]));
+			text += "\n";
+		}
+		BaseCamera.Instance.LevelsAssets[package - 1] = (TextAsset)typeof(TextAsset).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance,
+			null, new[] { typeof(string), typeof(string) }, null).Invoke(new object[] { "P" + package, text });
+	}
+
+	// The player's swipe from a piece of the board by dx, dy pixels.
+	public static void Swipe(enBoardObject piece, float dx, float dy)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(piece.scriptBoardObject.transform.position);
+		Run(string.Format(CultureInfo.InvariantCulture, "swipe {0} {1} {2} {3}", p.x, p.y, p.x + dx, p.y + dy));
 	}
 
 	public static GameObject Find(string name)

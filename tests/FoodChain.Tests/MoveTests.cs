@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,10 +6,6 @@ using Xunit;
 [Collection("game")]
 public class MoveTests
 {
-	static readonly Dictionary<char, string> Codes = new Dictionary<char, string> {
-		{ 'S', "SQR_A1" }, { 'W', "WLF_A1" }, { 'H', "HOG_A1" }, { 'P', "PRC_A1" }, { 'M', "SWM_A1" },
-		{ 'a', "ACN_A1" }, { 'A', "ACG_A1" }, { '^', "TRE_A2" }, { '.', "------" } };
-
 	// Starts the game and opens level 1 of the package made of these rows (the rest empty), as a tap on
 	// its mark does; every tutorial was seen before.
 	static enBoardMatrix Play(int package, params string[] rows)
@@ -20,11 +13,7 @@ public class MoveTests
 		Game.Start();
 		for (int w = 1; w <= 16; w++)
 			GameData.Instance.HelpAutoWindows.ApproveWindow(w);
-		string text = "level";
-		for (int r = 0; r < 6; r++)
-			text += "\n" + string.Join(",", new List<char>((r < rows.Length ? rows[r] : "").PadRight(8, '.')).ConvertAll(c => Codes[c]));
-		BaseCamera.Instance.LevelsAssets[package - 1] = (TextAsset)typeof(TextAsset).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance,
-			null, new[] { typeof(string), typeof(string) }, null).Invoke(new object[] { "P" + package, text });
+		Game.SetLevels(package, string.Join("/", rows));
 		GameData.Instance.packageId = package;
 		GameData.Instance.levelId = 1;
 		BaseCamera.LoadScreen(Constants.SCREEN_GAME);
@@ -40,8 +29,7 @@ public class MoveTests
 	// the player's swipe to the right from the piece
 	static void SwipeRight(enBoardObject o)
 	{
-		Vector3 p = Camera.main.WorldToScreenPoint(o.scriptBoardObject.transform.position);
-		Game.Run(string.Format(CultureInfo.InvariantCulture, "swipe {0} {1} {2} {1}", p.x, p.y, p.x + 150));
+		Game.Swipe(o, 150, 0);
 	}
 
 	static Vector3 Cell(int row, int col)
