@@ -64,6 +64,49 @@ public static class Game
 			null, new[] { typeof(string), typeof(string) }, null).Invoke(new object[] { "P" + package, text });
 	}
 
+	// Every tutorial window seen before.
+	public static void SeeAllHelp()
+	{
+		for (int w = 1; w <= 16; w++)
+			GameData.Instance.HelpAutoWindows.ApproveWindow(w);
+	}
+
+	// Opens level 1 of the package made of this board, as a tap on its mark does.
+	public static void OpenLevel(int package, string board)
+	{
+		SetLevels(package, board);
+		GameData.Instance.packageId = package;
+		GameData.Instance.levelId = 1;
+		BaseCamera.LoadScreen(Constants.SCREEN_GAME);
+		Player.Wait(2);
+	}
+
+	// The first piece of this type on the board.
+	public static enBoardObject Piece(char type)
+	{
+		return GameData.Instance.Matrix.SortedBoardObjects.Find(o => o.Type == type);
+	}
+
+	// Where a piece standing on this cell is.
+	public static Vector3 Cell(int row, int col)
+	{
+		return new Vector3(col - 3.5f, 1.6f - row, row * -0.1f);
+	}
+
+	// The player's tap on a GUI button or on a collider's object.
+	public static void Tap(GameObject go)
+	{
+		Vector3 p = go.guiTexture != null
+			? new Vector3(go.guiTexture.pixelInset.x + go.guiTexture.pixelInset.width / 2, go.guiTexture.pixelInset.y + go.guiTexture.pixelInset.height / 2, 0)
+			: Camera.main.WorldToScreenPoint(go.transform.position);
+		Run(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", p.x, p.y), "wait 1");
+	}
+
+	public static void Tap(string name)
+	{
+		Tap(Find(name));
+	}
+
 	// The player's swipe from a piece of the board by dx, dy pixels.
 	public static void Swipe(enBoardObject piece, float dx, float dy)
 	{

@@ -8,33 +8,17 @@ public class MoveTests
 {
 	// Starts the game and opens level 1 of the package made of these rows (the rest empty), as a tap on
 	// its mark does; every tutorial was seen before.
-	static enBoardMatrix Play(int package, params string[] rows)
+	static void Play(int package, params string[] rows)
 	{
 		Game.Start();
-		for (int w = 1; w <= 16; w++)
-			GameData.Instance.HelpAutoWindows.ApproveWindow(w);
-		Game.SetLevels(package, string.Join("/", rows));
-		GameData.Instance.packageId = package;
-		GameData.Instance.levelId = 1;
-		BaseCamera.LoadScreen(Constants.SCREEN_GAME);
-		Player.Wait(2);
-		return GameData.Instance.Matrix;
-	}
-
-	static enBoardObject Piece(char type)
-	{
-		return GameData.Instance.Matrix.SortedBoardObjects.Find(o => o.Type == type);
+		Game.SeeAllHelp();
+		Game.OpenLevel(package, string.Join("/", rows));
 	}
 
 	// the player's swipe to the right from the piece
 	static void SwipeRight(enBoardObject o)
 	{
 		Game.Swipe(o, 150, 0);
-	}
-
-	static Vector3 Cell(int row, int col)
-	{
-		return new Vector3(col - 3.5f, 1.6f - row, row * -0.1f);
 	}
 
 	static GameObject Menu(string name)
@@ -46,14 +30,14 @@ public class MoveTests
 	public void RollStopsBeforeTheTreeAndCountsTheMove()
 	{
 		Play(1, "S...^", "", "", "", "", ".......A");
-		enBoardObject squirrel = Piece('S');
+		enBoardObject squirrel = Game.Piece('S');
 		SwipeRight(squirrel);
 		Assert.Equal(3, squirrel.PositionCol);
 		Assert.Equal(1, GameData.Instance.NumOfMoves);
-		Assert.NotEqual(Cell(0, 3), squirrel.scriptBoardObject.transform.position);     // still rolling
+		Assert.NotEqual(Game.Cell(0, 3), squirrel.scriptBoardObject.transform.position);     // still rolling
 
 		Player.Wait(2);
-		Assert.Equal(Cell(0, 3), squirrel.scriptBoardObject.transform.position);
+		Assert.Equal(Game.Cell(0, 3), squirrel.scriptBoardObject.transform.position);
 		Assert.Empty(GameData.Instance.AnimationsManager.WorldAnimations);
 		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
 	}
@@ -62,14 +46,14 @@ public class MoveTests
 	public void SquirrelEatsTheAcornBesideItsStop()
 	{
 		Play(1, "S....a", "", "", "", "", ".......A");
-		enBoardObject acorn = Piece('a');
-		SwipeRight(Piece('S'));
+		enBoardObject acorn = Game.Piece('a');
+		SwipeRight(Game.Piece('S'));
 		Assert.False(acorn.IsAlive);
-		Assert.Equal(Cell(0, 5), acorn.scriptBoardObject.transform.position);
+		Assert.Equal(Game.Cell(0, 5), acorn.scriptBoardObject.transform.position);
 
 		Player.Wait(3);
 		Assert.Equal(new Vector3(-5, -10, 0), acorn.scriptBoardObject.transform.position);    // gone from the board
-		Assert.Equal(Cell(0, 4), Piece('S').scriptBoardObject.transform.position);
+		Assert.Equal(Game.Cell(0, 4), Game.Piece('S').scriptBoardObject.transform.position);
 		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
 	}
 
@@ -81,7 +65,7 @@ public class MoveTests
 	public void LosingMoveEndsTheLevelWithItsOpponent(int package, char mover, string top, string bottom, int failedType)
 	{
 		Play(package, top, "", "", "", "", bottom);
-		SwipeRight(Piece(mover));
+		SwipeRight(Game.Piece(mover));
 		Assert.Equal(Constants.GAME_STATUS_LOST, GameData.Instance.GameStatus);
 		Assert.Equal(failedType, GameData.Instance.LevelFailedType);
 		Assert.Null(Menu("Menu_levelFailed"));
@@ -96,7 +80,7 @@ public class MoveTests
 	public void TakingTheLastGoldenAcornWinsTheLevel()
 	{
 		Play(1, "S......A");
-		SwipeRight(Piece('S'));
+		SwipeRight(Game.Piece('S'));
 		Assert.Equal(Constants.GAME_STATUS_WIN, GameData.Instance.GameStatus);
 		Assert.Null(Menu("Menu_levelComplete"));
 

@@ -14,29 +14,18 @@ public class PlayTests
 	static void Open(int level, params string[] boards)
 	{
 		Game.Start();
-		for (int w = 1; w <= 16; w++)
-			GameData.Instance.HelpAutoWindows.ApproveWindow(w);
+		Game.SeeAllHelp();
 		Game.SetLevels(1, boards);
 		Game.Run("tap 400 240", "wait 2", "tap 400 240", "wait 2");
 		goLevelMark mark = Array.Find(Game.Find("Map").GetComponentsInChildren<goLevelMark>(), m => m.LevelId == level);
-		Vector3 p = Camera.main.WorldToScreenPoint(mark.transform.position);
-		Game.Run("tap " + (int)p.x + " " + (int)p.y, "wait 2");
-	}
-
-	static enBoardObject Piece(char type)
-	{
-		return GameData.Instance.Matrix.SortedBoardObjects.Find(o => o.Type == type);
+		Game.Tap(mark.gameObject);
+		Game.Run("wait 1");
 	}
 
 	static void Swipe(char type, float dx, float dy)
 	{
-		Game.Swipe(Piece(type), dx, dy);
+		Game.Swipe(Game.Piece(type), dx, dy);
 		Game.Run("wait 3");
-	}
-
-	static Vector3 Cell(int row, int col)
-	{
-		return new Vector3(col - 3.5f, 1.6f - row, row * -0.1f);
 	}
 
 	static Texture Shown(string name)
@@ -54,8 +43,8 @@ public class PlayTests
 	{
 		Open(1, "S..^//......A");
 		Assert.Equal(Constants.SCREEN_GAME, BaseCamera.CurrentScreen);
-		Assert.Equal(Cell(0, 0), Piece('S').scriptBoardObject.transform.position);
-		Assert.Equal(Cell(2, 6), Piece('A').scriptBoardObject.transform.position);
+		Assert.Equal(Game.Cell(0, 0), Game.Piece('S').scriptBoardObject.transform.position);
+		Assert.Equal(Game.Cell(2, 6), Game.Piece('A').scriptBoardObject.transform.position);
 		Assert.Equal(BaseCamera.TextureHolderMultilang.getTexture("text_forest"), Shown("text_area"));
 		Assert.Equal(BaseCamera.TextureHolderMultilang.getTexture("text_easy"), Shown("text_diffeculty"));
 		Assert.Equal(Digit(1), Shown("text_level_number_1"));
@@ -64,7 +53,7 @@ public class PlayTests
 		Swipe('S', -150, 0);	// into the edge
 		Assert.Equal(0, GameData.Instance.NumOfMoves);
 		Swipe('S', 150, 0);
-		Assert.Equal(2, Piece('S').PositionCol);
+		Assert.Equal(2, Game.Piece('S').PositionCol);
 		Assert.Equal(1, GameData.Instance.NumOfMoves);
 		Assert.Equal(Digit(1), Shown("text_moves_number_3"));
 		Swipe('S', 150, 0);	// against the tree
@@ -77,12 +66,12 @@ public class PlayTests
 		Open(1, "S..^//......A");
 		Swipe('S', 150, 0);
 		Swipe('S', 0, -150);
-		Assert.Equal(5, Piece('S').PositionRow);
+		Assert.Equal(5, Game.Piece('S').PositionRow);
 		Game.Run("tap 760 440", "wait 1");
 		Assert.Equal(1, GameData.Instance.NumOfMoves);
 		Assert.Equal(Digit(1), Shown("text_moves_number_3"));
-		Assert.Equal(0, Piece('S').PositionRow);
-		Assert.Equal(Cell(0, 2), Piece('S').scriptBoardObject.transform.position);
+		Assert.Equal(0, Game.Piece('S').PositionRow);
+		Assert.Equal(Game.Cell(0, 2), Game.Piece('S').scriptBoardObject.transform.position);
 	}
 
 	[Fact]
@@ -148,15 +137,15 @@ public class PlayTests
 		Assert.Null(PrefabResolutionLoader.GetCurrentByName("Menu_levelFailed"));
 		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
 		Assert.Equal(0, GameData.Instance.NumOfMoves);
-		Assert.True(Piece('S').IsAlive);
-		Assert.Equal(Cell(0, 0), Piece('S').scriptBoardObject.transform.position);
+		Assert.True(Game.Piece('S').IsAlive);
+		Assert.Equal(Game.Cell(0, 0), Game.Piece('S').scriptBoardObject.transform.position);
 		Assert.NotNull(PrefabResolutionLoader.GetCurrentByName("Menu_inGame"));
 		Swipe('S', 150, 0);
 		Assert.Equal(Constants.GAME_STATUS_LOST, GameData.Instance.GameStatus);
 
 		Game.Run("wait 6", Retry, "wait 2");
 		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
-		Assert.Equal(Cell(0, 0), Piece('S').scriptBoardObject.transform.position);
+		Assert.Equal(Game.Cell(0, 0), Game.Piece('S').scriptBoardObject.transform.position);
 
 		Swipe('S', 150, 0);
 		Game.Run("wait 6", LevelMenu, "wait 2");
@@ -174,8 +163,8 @@ public class PlayTests
 		Open(1, board);
 		foreach (string m in moves.Split(','))
 			Swipe(m[0], m[1] == '>' ? 150 : 0, m[1] == '^' ? 150 : 0);
-		Assert.All(alive.ToCharArray(), c => Assert.True(Piece(c).IsAlive));
-		Assert.All(gone.ToCharArray(), c => Assert.False(Piece(c).IsAlive));
+		Assert.All(alive.ToCharArray(), c => Assert.True(Game.Piece(c).IsAlive));
+		Assert.All(gone.ToCharArray(), c => Assert.False(Game.Piece(c).IsAlive));
 		Assert.Equal(moves.Split(',').Length, GameData.Instance.NumOfMoves);
 		Assert.Equal(Constants.GAME_STATUS_PLAY, GameData.Instance.GameStatus);
 	}

@@ -1,6 +1,4 @@
-using System.Globalization;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,7 +10,7 @@ public class StoreTests
 	const string RateLink = "OpenURL: market://details?id=YOUR_ANDROID_LITE_PACKAGE_ID";
 	const string FullLink = "OpenURL: market://details?id=YOUR_ANDROID_FULL_PACKAGE_ID";
 	const string GameLink = "OpenURL: market://details?id=YOUR_ANDROID_OTHER_GAME_PACKAGE_ID";
-	const string Win = "SQR_A1,------,------,------,------,------,------,ACG_A1";	// a squirrel that takes the golden acorn in one swipe
+	const string Win = "S......A";	// a squirrel that takes the golden acorn in one swipe
 
 	// a start whose saved progress has this many completed levels of the Forest and every tutorial seen
 	static void StartWith(int completed, int nextRate = 0)
@@ -22,36 +20,11 @@ public class StoreTests
 		gd.DatabaseManager.LoadPlayerScore();
 		for (int l = 1; l <= completed; l++)
 			gd.DatabaseManager.SaveLevelSteps(1, l, 1);
-		for (int w = 1; w <= 16; w++)
-			gd.HelpAutoWindows.ApproveWindow(w);
+		Game.SeeAllHelp();
 		if (nextRate > 0)
 			PlayerPrefs.SetInt("nxtrate", nextRate);
 		Program.Start(null);
 	}
-
-	// opens level 1 of the Forest made of this top row, as a tap on its mark does
-	static void Play(string row)
-	{
-		string text = "level\n" + row;
-		for (int r = 1; r < 6; r++)
-			text += "\n------,------,------,------,------,------,------,------";
-		BaseCamera.Instance.LevelsAssets[0] = (TextAsset)typeof(TextAsset).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance,
-			null, new[] { typeof(string), typeof(string) }, null).Invoke(new object[] { "P1", text });
-		GameData.Instance.packageId = GameData.Instance.levelId = 1;
-		BaseCamera.LoadScreen(Constants.SCREEN_GAME);
-		Player.Wait(2);
-	}
-
-	// a tap on a GUI button or on a collider's object
-	static void Tap(GameObject go)
-	{
-		Vector3 p = go.guiTexture != null
-			? new Vector3(go.guiTexture.pixelInset.x + go.guiTexture.pixelInset.width / 2, go.guiTexture.pixelInset.y + go.guiTexture.pixelInset.height / 2, 0)
-			: Camera.main.WorldToScreenPoint(go.transform.position);
-		Game.Run(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", p.x, p.y), "wait 1");
-	}
-
-	static void Tap(string name) { Tap(Game.Find(name)); }
 
 	static GameObject Ad(string child) { return mgUnityUtils.FindChild(mgVelnovioAds.Instance.Current, child); }
 
@@ -63,8 +36,8 @@ public class StoreTests
 	public void ShareLogsItsEventAndOpensTheShareDialog()
 	{
 		Game.Start();
-		Tap("btn_social");
-		Tap("btn_facebook");
+		Game.Tap("btn_social");
+		Game.Tap("btn_facebook");
 		Assert.True(Hit("5(actions*share*mainmenu)(1)"));
 		Assert.Contains("OpenURL: https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3DYOUR_ANDROID_LITE_PACKAGE_ID", Game.Log);
 	}
@@ -74,7 +47,7 @@ public class StoreTests
 	{
 		string prefs = Path.GetTempFileName();
 		Game.Start(prefs);
-		Tap("btn_rate");
+		Game.Tap("btn_rate");
 		Assert.Equal(1, Count(RateLink));
 
 		Game.Start(prefs);
@@ -87,7 +60,7 @@ public class StoreTests
 	{
 		Game.Start();
 		Game.Run("tap 400 240", "wait 2", "swipe 600 240 200 240", "wait 1", "swipe 600 240 200 240", "wait 1");
-		Tap("button_Rate");
+		Game.Tap("button_Rate");
 		Assert.Equal(1, Count(RateLink));
 		Assert.True(GameData.Instance.IsPreviouslyRated);
 		Assert.Equal(Constants.SCREEN_START, BaseCamera.PreviousScreen);
@@ -102,23 +75,23 @@ public class StoreTests
 	public void RatingPromptOpensAtTheCountThenCloseOrRate()
 	{
 		StartWith(2, 2);
-		Play(Win);
+		Game.OpenLevel(1, Win);
 		Assert.NotNull(Game.Find("button_Rate"));
 		Assert.Null(Game.Find("btn_menu"));
-		Tap("button_Close");
+		Game.Tap("button_Close");
 		Assert.Null(Game.Find("button_Rate"));
 		Assert.NotNull(Game.Find("btn_menu"));
 		Assert.Equal(0, Count(RateLink));
 
 		PlayerPrefs.SetInt("nxtrate", 2);
-		Play(Win);
-		Tap("button_Rate");
+		Game.OpenLevel(1, Win);
+		Game.Tap("button_Rate");
 		Assert.Equal(1, Count(RateLink));
 		Assert.True(Hit("5(actions*rate*popup)(1)"));
 		Assert.NotNull(Game.Find("btn_menu"));
 
 		PlayerPrefs.SetInt("nxtrate", 2);	// once rated, never again
-		Play(Win);
+		Game.OpenLevel(1, Win);
 		Assert.Null(Game.Find("button_Rate"));
 	}
 
@@ -126,11 +99,11 @@ public class StoreTests
 	public void FullVersionButtonsOpenTheFullGame()
 	{
 		Game.Start();
-		Tap("btn_fullVersion");
+		Game.Tap("btn_fullVersion");
 		Game.Run("tap 400 240", "wait 2", "swipe 600 240 200 240", "wait 1", "swipe 600 240 200 240", "wait 1");
-		Tap("btn_fullVersion");	// the locked Swamp
+		Game.Tap("btn_fullVersion");	// the locked Swamp
 		Game.Run("swipe 200 240 600 240", "wait 1", "swipe 200 240 600 240", "wait 1", "tap 400 240", "wait 2", "swipe 600 240 200 240", "wait 1");
-		Tap("btn_fullVersion");	// the Forest's hard page, past the lite levels
+		Game.Tap("btn_fullVersion");	// the Forest's hard page, past the lite levels
 		Assert.Equal(3, Count(FullLink));
 		Assert.True(GameData.Instance.islt);
 		Assert.Equal(Constants.SCREEN_LEVEL, BaseCamera.CurrentScreen);
@@ -140,11 +113,11 @@ public class StoreTests
 	public void MoreGamesShowsTheAdThatClosesOrOpensItsStore()
 	{
 		Game.Start();
-		Tap("btn_moreGames");
-		Tap(Ad("close"));
+		Game.Tap("btn_moreGames");
+		Game.Tap(Ad("close"));
 		Assert.Null(Game.Find("Cryptica_Ad(Clone)"));
-		Tap("btn_moreGames");
-		Tap(Ad("BG"));
+		Game.Tap("btn_moreGames");
+		Game.Tap(Ad("BG"));
 		Assert.Null(Game.Find("Cryptica_Ad(Clone)"));
 		Assert.Equal(1, Count(GameLink));
 		Assert.Equal(Constants.SCREEN_START, BaseCamera.CurrentScreen);
@@ -154,13 +127,13 @@ public class StoreTests
 	public void PauseShowsTheAdPastSixLevelsWhileMessagesAreOn()
 	{
 		StartWith(7);
-		Play(Win);
-		Tap("btn_menu");
+		Game.OpenLevel(1, Win);
+		Game.Tap("btn_menu");
 		Assert.NotNull(Game.Find("Pause_Ad(Clone)"));
-		Tap("btn_messages_pause");
+		Game.Tap("btn_messages_pause");
 		Assert.Null(Game.Find("Pause_Ad(Clone)"));
-		Tap("btn_messages_pause");
-		Tap(Ad("BG"));
+		Game.Tap("btn_messages_pause");
+		Game.Tap(Ad("BG"));
 		Assert.Null(Game.Find("Pause_Ad(Clone)"));
 		Assert.Equal(1, Count(GameLink));
 	}
@@ -169,22 +142,21 @@ public class StoreTests
 	public void PauseHasNoAdUpToSixLevels()
 	{
 		StartWith(6);
-		Play(Win);
-		Tap("btn_menu");
+		Game.OpenLevel(1, Win);
+		Game.Tap("btn_menu");
 		Assert.NotNull(Game.Find("btn_resume_pause"));
 		Assert.Null(Game.Find("Pause_Ad(Clone)"));
 	}
 
 	[Theory]
 	[InlineData(Win, "5(win*level*P1L1)(1)")]
-	[InlineData("SQR_A1,------,------,------,------,------,WLF_A1,ACG_A1", "5(lost*level*P1L1)(1)")]
-	public void WinAndLostSendTheirHit(string row, string utme)
+	[InlineData("S.....WA", "5(lost*level*P1L1)(1)")]
+	public void WinAndLostSendTheirHit(string board, string utme)
 	{
 		StartWith(0);
-		Play(row);
-		GameObject squirrel = GameData.Instance.Matrix.SortedBoardObjects.Find(o => o.Type == 'S').scriptBoardObject.gameObject;
-		Vector3 p = Camera.main.WorldToScreenPoint(squirrel.transform.position);
-		Game.Run(string.Format(CultureInfo.InvariantCulture, "swipe {0} {1} {2} {1}", p.x, p.y, p.x + 150), "wait 6");
+		Game.OpenLevel(1, board);
+		Game.Swipe(Game.Piece('S'), 150, 0);
+		Game.Run("wait 6");
 		Assert.True(Hit(utme));
 	}
 }
