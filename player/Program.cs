@@ -102,7 +102,7 @@ public static class Program
 		return true;
 	}
 
-	// What the screen would show: the active GUITextures with their rects, then the active objects
+	// What the screen would show: the active GUITextures with their rects and textures, then the active objects
 	// with a renderer or a collider at their screen rects.
 	static void Look()
 	{
@@ -113,7 +113,7 @@ public static class Program
 			if (gui != null && gui.enabled)
 			{
 				Rect r = gui.pixelInset;
-				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "gui  {0}  {1:0},{2:0} {3:0}x{4:0}", go.name, r.x, r.y, r.width, r.height));
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "gui  {0}  {1:0},{2:0} {3:0}x{4:0}  {5}", go.name, r.x, r.y, r.width, r.height, gui.texture != null ? gui.texture.name : ""));
 			}
 		}
 		foreach (GameObject go in Player.ActiveObjects())
