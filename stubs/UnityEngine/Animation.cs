@@ -332,17 +332,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Stop(string name)
-		{
-			AnimationState s = FindState(name);
-			if (s != null)
-			{
-				s.playing = false;
-				s.enabled = false;
-				s.time = 0;
-			}
-		}
-
 		public void Rewind(string name)
 		{
 			AnimationState s = FindState(name);

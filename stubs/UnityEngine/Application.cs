@@ -35,12 +35,8 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
-		public float deltaTime;
 	}
 
 	// The host feeds at most one touch and one key per frame (Player.Touch, Player.PressKey).
@@ -52,7 +48,6 @@ namespace UnityEngine
 		static bool hasTouch;
 		static Touch touch;
 		static KeyCode? keyDown;
-		static Vector2 lastTouchPosition;
 
 		internal static void Reset()
 		{
@@ -60,19 +55,13 @@ namespace UnityEngine
 			hasTouch = false;
 			fedKey = null;
 			keyDown = null;
-			lastTouchPosition = Vector2.zero;
 		}
 
 		internal static void Feed(TouchPhase phase, Vector2 position)
 		{
 			fedTouch = new Touch();
-			fedTouch.fingerId = 0;
 			fedTouch.phase = phase;
 			fedTouch.position = position;
-			fedTouch.tapCount = 1;
-			fedTouch.deltaTime = 1f / 30f;
-			fedTouch.deltaPosition = phase == TouchPhase.Began ? Vector2.zero : position - lastTouchPosition;
-			lastTouchPosition = position;
 			hasFedTouch = true;
 		}
 
@@ -128,7 +117,7 @@ namespace UnityEngine
 		}
 	}
 
-	// A fixed step of 1/30 s a frame; deltaTime and time follow timeScale, realtimeSinceStartup does not.
+	// A fixed step of 1/30 s a frame; deltaTime and time follow timeScale, the real time (audio) does not.
 	public static class Time
 	{
 		internal const float FrameStep = 1f / 30f;
@@ -155,7 +144,6 @@ namespace UnityEngine
 		public static float time { get { return (float)timeD; } }
 		public static float deltaTime { get { return FrameStep * scale; } }
 		public static int frameCount { get { return frame; } }
-		public static float realtimeSinceStartup { get { return (float)realD; } }
 
 		public static float timeScale
 		{
@@ -168,7 +156,6 @@ namespace UnityEngine
 	{
 		public int width;
 		public int height;
-		public int refreshRate;
 	}
 
 	public static class Screen
@@ -183,7 +170,6 @@ namespace UnityEngine
 				Resolution r = new Resolution();
 				r.width = width;
 				r.height = height;
-				r.refreshRate = 60;
 				return r;
 			}
 		}
@@ -233,19 +219,9 @@ namespace UnityEngine
 		{
 			Player.Log(message == null ? "Null" : message.ToString());
 		}
-
-		public static void LogWarning(object message)
-		{
-			Log(message);
-		}
-
-		public static void LogError(object message)
-		{
-			Log(message);
-		}
 	}
 
-	// No network: keeps the URL, writes it to the log, is done at once with an error.
+	// No network: keeps the URL and writes it to the log.
 	public class WWW
 	{
 		public string url;
@@ -256,10 +232,6 @@ namespace UnityEngine
 			Player.Log("WWW: " + url);
 		}
 
-		public bool isDone { get { return true; } }
-		public string text { get { return ""; } }
-		public byte[] bytes { get { return new byte[0]; } }
-		public string error { get { return "no network"; } }
 
 		public static string EscapeURL(string s)
 		{

@@ -23,7 +23,6 @@ namespace UnityEngine
 		public float volume = 1;
 		public float pitch = 1;
 		public bool loop;
-		public bool mute;
 		bool playing;
 		double startTime;
 		float offset;          // time set while stopped: the next Play starts there

@@ -12,7 +12,6 @@ namespace UnityEngine
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 
 		public static Camera main
 		{
@@ -82,7 +81,6 @@ namespace UnityEngine
 						bestZ = min.z;
 						found = true;
 						hit.collider = box;
-						hit.point = new Vector3(ray.origin.x, ray.origin.y, min.z);
 						hit.distance = Math.Max(0, min.z - ray.origin.z);
 					}
 				}

@@ -29,7 +29,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -83,7 +82,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -136,21 +134,6 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
-
-		public bool Contains(Vector2 p)
-		{
-			return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-		}
-
-		public bool Contains(Vector3 p)
-		{
-			return Contains(new Vector2(p.x, p.y));
-		}
-
 		public override string ToString() { return "(x:" + x + ", y:" + y + ", width:" + width + ", height:" + height + ")"; }
 	}
 
@@ -175,7 +158,6 @@ namespace UnityEngine
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
 		public override string ToString() { return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")"; }
 	}
@@ -187,17 +169,8 @@ namespace UnityEngine
 		public static int Abs(int v) { return Math.Abs(v); }
 		public static float Abs(float v) { return Math.Abs(v); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static int Max(int a, int b) { return a > b ? a : b; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static float Round(float f) { return (float)Math.Round(f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f); }
-		public static float Sign(float f) { return f >= 0 ? 1f : -1f; }
 
 		public static float Clamp(float value, float min, float max)
 		{
@@ -265,7 +238,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 
 		public Transform transform { get { return collider != null ? collider.transform : null; } }

@@ -59,11 +59,6 @@ namespace UnityEngine
 				if (c.owner == this && c.methodName == methodName)
 					c.done = true;
 		}
-
-		public void StopAllCoroutines()
-		{
-			Engine.StopCoroutines(this);
-		}
 	}
 
 	public class YieldInstruction

@@ -434,13 +434,6 @@ namespace UnityEngine
 			p.children.Add(this);
 		}
 
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
 		// A direct child by name, or a path of names "a/b/c".
 		public Transform Find(string name)
 		{

@@ -15,8 +15,6 @@ namespace UnityEngine
 		public static string PrefsPath = "playerprefs.txt";   // null: PlayerPrefs in memory only
 		public static Action<string> LogWriter = Console.WriteLine;
 
-		public const float FrameSeconds = 1f / 30f;
-
 		public static void Log(string message)
 		{
 			if (LogWriter != null)
@@ -36,11 +34,6 @@ namespace UnityEngine
 			Application.quitRequested = false;
 			Application.targetFrameRate = 0;
 			Random.rng = new System.Random(0);
-		}
-
-		public static void SeedRandom(int seed)
-		{
-			Random.rng = new System.Random(seed);
 		}
 
 		// As Application.LoadLevel, at once.
@@ -90,21 +83,10 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get { return Application.quitRequested; } }
 
-		public static int Frame { get { return Time.frameCount; } }
-
 		// All live objects active in hierarchy: scene roots in order, depth-first.
 		public static IEnumerable<GameObject> ActiveObjects()
 		{
 			return Engine.ActiveObjects();
-		}
-
-		// "/Root/Child/Grandchild"
-		public static string PathOf(GameObject go)
-		{
-			string path = "";
-			for (Transform t = go.transform; t != null; t = t.parentT)
-				path = "/" + t.name + path;
-			return path;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	// File: one line per key, "int|float|string <TAB> key <TAB> value", with \\, \t, \n escaped.
+	// File: one line per key, "int|string <TAB> key <TAB> value", with \\, \t, \n escaped.
 	// Read on first use, written through on every change. With Player.PrefsPath null: memory only.
 	public static class PlayerPrefs
 	{
@@ -36,8 +36,6 @@ namespace UnityEngine
 							string v = Unescape(parts[2]);
 							if (parts[0] == "int")
 								values[key] = int.Parse(v, CultureInfo.InvariantCulture);
-							else if (parts[0] == "float")
-								values[key] = float.Parse(v, CultureInfo.InvariantCulture);
 							else
 								values[key] = v;
 						}
@@ -54,8 +52,8 @@ namespace UnityEngine
 			StringBuilder sb = new StringBuilder();
 			foreach (KeyValuePair<string, object> p in Values)
 			{
-				string type = p.Value is int ? "int" : (p.Value is float ? "float" : "string");
-				string v = p.Value is float ? ((float)p.Value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(p.Value, CultureInfo.InvariantCulture);
+				string type = p.Value is int ? "int" : "string";
+				string v = Convert.ToString(p.Value, CultureInfo.InvariantCulture);
 				sb.Append(type).Append('\t').Append(Escape(p.Key)).Append('\t').Append(Escape(v)).Append('\n');
 			}
 			try
@@ -100,14 +98,6 @@ namespace UnityEngine
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-
 		public static string GetString(string key, string defaultValue)
 		{
 			object v;
@@ -117,26 +107,8 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 
 		public static void SetInt(string key, int value) { Values[key] = value; Write(); }
-		public static void SetFloat(string key, float value) { Values[key] = value; Write(); }
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; Write(); }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-		public static void DeleteKey(string key)
-		{
-			if (Values.Remove(key))
-				Write();
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Write();
-		}
-
-		public static void Save()
-		{
-			Write();
-		}
 	}
 }
