@@ -113,7 +113,8 @@ public static class Program
 			if (gui != null && gui.enabled)
 			{
 				Rect r = gui.pixelInset;
-				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "gui  {0}  {1:0},{2:0} {3:0}x{4:0}  {5}", go.name, r.x, r.y, r.width, r.height, gui.texture != null ? gui.texture.name : ""));
+				Vector3 p = go.transform.position;
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "gui  {0}  {1:0},{2:0} {3:0}x{4:0}  {5}", go.name, p.x * Screen.width + r.x, p.y * Screen.height + r.y, r.width, r.height, gui.texture != null ? gui.texture.name : ""));
 			}
 		}
 		foreach (GameObject go in Player.ActiveObjects())

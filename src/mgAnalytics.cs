@@ -70,7 +70,7 @@ public class mgAnalytics
         string equalsSign = "%3D";
         string delimiter = "%7C";
 
-        string utmz_value = Rand_User + "." + epochTime + "2.2.2." + "utmcsr" + equalsSign + "(direct)" + delimiter + "utmccn" + equalsSign + "(direct)" + delimiter  + "utmcmd" + equalsSign + "(none)"  + WWW.EscapeURL(";");
+        string utmz_value = Rand_User + "." + epochTime + ".2.2." + "utmcsr" + equalsSign + "(direct)" + delimiter + "utmccn" + equalsSign + "(direct)" + delimiter  + "utmcmd" + equalsSign + "(none)"  + WWW.EscapeURL(";");
        
         if (page.Length == 0)
         {
@@ -90,17 +90,17 @@ public class mgAnalytics
         requestParams.Add("utmdt", WWW.EscapeURL(page));
         requestParams.Add("utmhid", Rand_ID.ToString());
         requestParams.Add("utmr", "-");
-        requestParams.Add("utmp", page);
+        requestParams.Add("utmp", WWW.EscapeURL(page));
         requestParams.Add("utmac", accountid);
         requestParams.Add("utmcc", "__utma" + equalsSign + signatureUTMA + "__utmz" + equalsSign + utmz_value);
 
         if (category.Length > 0 && action.Length > 0)
         {
             //http://code.google.com/intl/nl/apis/analytics/docs/tracking/eventTrackingGuide.html#SettingUpEventTracking
-            string utme_value = "5(" + category + "*" + action;
+            string utme_value = "5(" + WWW.EscapeURL(category) + "*" + WWW.EscapeURL(action);
             if (opt_label.Length > 0)
             {
-                utme_value += "*" + opt_label + ")(" + opt_value + ")";
+                utme_value += "*" + WWW.EscapeURL(opt_label) + ")(" + opt_value + ")";
             }
             else
             {
@@ -124,8 +124,8 @@ public class mgAnalytics
 
 	static long GetEpochTime()
 	{
-	    DateTime baseDateTime     =   DateTime.Now;
-	    DateTime baselineDateTime =   Convert.ToDateTime("1/1/1970 0:00:00 AM");
+	    DateTime baseDateTime     =   DateTime.UtcNow;
+	    DateTime baselineDateTime =   new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 	    TimeSpan timeSpan         =   baseDateTime.Subtract(baselineDateTime);
 	
 	    long result = ((timeSpan.Days * 24 + timeSpan.Hours) * 60 + timeSpan.Minutes)* 60+ timeSpan.Seconds;

@@ -88,5 +88,6 @@ public class MoveTests
 		Assert.True(GameData.Instance.flagAnimateLevelEnd);
 		Assert.NotNull(Menu("Menu_levelComplete"));
 		Assert.Equal(Constants.LEVEL_FAILED_NONE, GameData.Instance.LevelFailedType);
+		Assert.Equal(GameData.Instance.AnimationSpeed, Game.Piece('S').scriptBoardObject.animationsCharacter["ANIM_sqirrel_win"].speed);
 	}
 }

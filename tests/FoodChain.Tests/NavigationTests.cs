@@ -87,7 +87,7 @@ public class NavigationTests
 	public void BackButtonsLeadFromTheGameToTheStart()
 	{
 		Game.Start();
-		Go(Packages, Forest, Mark01, "key Escape");	// Escape closes the tutorial and opens the pause menu
+		Go(Packages, Forest, Mark01, "key Escape", "key Escape");	// Escape closes the tutorial, then opens the pause menu
 		Go("tap 100 350");	// its level menu button
 		Assert.Equal(Constants.SCREEN_LEVEL, Screen);
 		Go(Back);
@@ -100,7 +100,10 @@ public class NavigationTests
 	public void EscapeLeadsFromTheGameToTheStartAndTheQuitDialog()
 	{
 		Game.Start();
-		Go(Packages, Forest, Mark01, "key Escape", "key Escape");
+		Go(Packages, Forest, Mark01, "key Escape");	// the tutorial closes: back to the level
+		Assert.NotNull(Game.Find("btn_menu"));
+		Assert.Null(Game.Find("btn_resume_pause"));
+		Go("key Escape", "key Escape");
 		Assert.Equal(Constants.SCREEN_LEVEL, Screen);
 		Go("key Escape");
 		Assert.Equal(Constants.SCREEN_PACKAGE, Screen);

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -37,8 +39,20 @@ public class StoreTests
 	{
 		Game.Start();
 		Game.Tap("btn_social");
-		Game.Tap("btn_facebook");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("th-TH");	// another calendar: the hit's time is still seconds since 1970 (UTC)
+		try
+		{
+			Game.Tap("btn_facebook");
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 		Assert.True(Hit("5(actions*share*mainmenu)(1)"));
+		string hit = Game.Log.Find(l => l.Contains("utme=5(actions*share"));
+		long time = long.Parse(hit.Substring(hit.IndexOf("__utma%3D")).Split('.')[2]);
+		Assert.InRange(time, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
 		Assert.Contains("OpenURL: https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3DYOUR_ANDROID_LITE_PACKAGE_ID", Game.Log);
 	}
 

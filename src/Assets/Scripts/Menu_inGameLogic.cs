@@ -87,8 +87,8 @@ public class Menu_inGameLogic : MonoBehaviour
 
         drawLevelNum();
         drawMoveNum(true);
-        PlayLevelsAnimation();
         Active = false;
+        PlayLevelsAnimation();
     }
 
     private void PlayLevelsAnimation()
@@ -114,6 +114,7 @@ public class Menu_inGameLogic : MonoBehaviour
         text_moves_number_4.guiTexture.color = new Color(1f, 1f, 1f, 0.5f);
         text_moves_number_5.guiTexture.color = new Color(1f, 1f, 1f, 0.5f);
         BG_movesCounter.guiTexture.color = new Color(1f, 1f, 1f, 0.25f);
+        Active = true;
     }
 
     public IEnumerator DelayedAnimation_FadeIn()

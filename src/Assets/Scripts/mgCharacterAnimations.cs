@@ -40,7 +40,10 @@ public class mgCharacterAnimations
         }
 
         //
-        RollAnimations.Clear();
+        if (RollAnimations != null)
+        {
+            RollAnimations.Clear();
+        }
         enGameSFX.Instance.StopSounds();
     }
 
@@ -130,13 +133,17 @@ public class mgCharacterAnimations
                 go.animationsCharacter[name].time = a.jumpFrame;
             }
             //
-            go.animationsCharacter[name].time = 0.0f;
+            if (a.jumpFrame <= 0)
+            {
+                go.animationsCharacter[name].time = 0.0f;
+            }
             go.animationsCharacter[name].wrapMode = WrapMode.Once;
             go.animationsCharacter.PlayQueued(name, QueueMode.CompleteOthers);
         }
         //
         //
-        foreach (AnimationState state in go.animations)
+        Animation started = ol == 3 ? go.subPlaneCharacter.animation : (ol == 1 ? go.animations : go.animationsCharacter);
+        foreach (AnimationState state in started)
         {
             state.speed = GameData.Instance.AnimationSpeed;
         }

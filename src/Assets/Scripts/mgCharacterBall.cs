@@ -201,7 +201,7 @@ public class mgCharacterBall
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_HORIZONTAL);	
 
-			if(state < 0) state = Constants.ROLL_HORIZONTAL.Length - 1;
+			if(state < 0 || state >= Constants.ROLL_HORIZONTAL.Length) state = Constants.ROLL_HORIZONTAL.Length - 1;
 			
 			if(state >= 0) planeBallStrips.renderer.materials[0].SetTextureOffset("_MainTex", Constants.ROLL_HORIZONTAL[state]);
 			
@@ -227,7 +227,7 @@ public class mgCharacterBall
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_VERTICAL);
 			
-			if(state < 0) state = Constants.ROLL_VERTICAL.Length - 1;
+			if(state < 0 || state >= Constants.ROLL_VERTICAL.Length) state = Constants.ROLL_VERTICAL.Length - 1;
 			
 			if(state >= 0) planeBallStrips.renderer.materials[0].SetTextureOffset("_MainTex", Constants.ROLL_VERTICAL[state]);
 			

@@ -76,7 +76,7 @@ public class mgMicroAnimations : IMicroAnimationRunner
 		return animationPhase;	
 	}
 	
-	public string ToString()
+	public override string ToString()
 	{
 		return Name;	
 	}

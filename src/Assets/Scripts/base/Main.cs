@@ -222,6 +222,11 @@ public class Main :BaseCamera
                     if (Menu_inGameLogic.Instance != null){
 						 Menu_inGameLogic.Instance.AnimateFadeIn();
 					}
+                    else
+                    {
+                        BaseCamera.GUIHolder.ShowInGameMenu();
+                    }
+                    return;
                 }
                 if (goRate.Instance != null)
                 {

@@ -26,7 +26,7 @@ public class enStarAnimationPack : MonoBehaviour
 			origY = this.guiTexture.pixelInset.y;
 			initialDataUpdated = true;
 		}
-		this.guiTexture.pixelInset = new Rect((origX+((origWidth-this.guiTexture.pixelInset.width)/2)) , (origY+((origHeight-this.guiTexture.pixelInset.height)/2)), origWidth*(scale), origHeight*(scale));
+		this.guiTexture.pixelInset = new Rect((origX+((origWidth-origWidth*(scale))/2)) , (origY+((origHeight-origHeight*(scale))/2)), origWidth*(scale), origHeight*(scale));
 	}
 	
 }

@@ -212,11 +212,11 @@ public class goAnimationEvents : MonoBehaviour {
 				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_IGNITE_MOVE
 				)
 			{
-				objectScript.boardObject.PositionRow = dequeue.row;
-				objectScript.boardObject.PositionCol = dequeue.col;
-				objectScript.UpdateHelpTransformPosition();
-				objectScript.RefreshTextureOffset();
-				gameObject.transform.localPosition = new Vector3(0,0,0);
+				dequeue.boardObject.PositionRow = dequeue.row;
+				dequeue.boardObject.PositionCol = dequeue.col;
+				dequeue.boardObject.scriptBoardObject.UpdateHelpTransformPosition();
+				dequeue.boardObject.scriptBoardObject.RefreshTextureOffset();
+				dequeue.boardObject.scriptBoardObject.plane.transform.localPosition = new Vector3(0,0,0);
 			}
 			
 			
@@ -233,7 +233,7 @@ public class goAnimationEvents : MonoBehaviour {
 			if (GameData.Instance.IsHelpDisplayed)
 			if (dequeue.animation.behavior == (int)enAnimationBehavior.ACTION_REDSTONE)
 			{
-				objectScript.boardObject.DecreaseRemainingInteractions();
+				dequeue.boardObject.DecreaseRemainingInteractions();
 			}
 		
 		}

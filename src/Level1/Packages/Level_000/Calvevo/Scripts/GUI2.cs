@@ -2,11 +2,13 @@ using UnityEngine;
 
 public class GUI2 : MonoBehaviour
 {
-    int screenH = Screen.height;
-    int screenW = Screen.width;
+    int screenH;
+    int screenW;
 
     private void Start ()
     {
+        screenH = Screen.height;
+        screenW = Screen.width;
         if (screenH >= 480 && screenH < 700)
         {
             PxLogger.Log("small");

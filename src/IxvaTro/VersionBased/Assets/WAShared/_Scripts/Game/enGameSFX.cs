@@ -64,7 +64,7 @@ public class enGameSFX : MonoBehaviour
 
                 if (containsPrecedingIdentifier)
                 {
-                    filename = names[i].Substring(2, names[i].Length - 2);
+                    filename = filename.Substring(2, filename.Length - 2);
                 }
 
                 if (GameData.Instance.UseExternalSound)
@@ -175,7 +175,7 @@ public class enGameSFX : MonoBehaviour
     //Só executa os sons se o respectivo tipo da personagem existir em SortedBoardObjects.
     public void PlayRandomSound()
     {
-        if(!GameData.Instance.IsMusicOn)
+        if(!GameData.Instance.IsSFXOn)
         {
             return;
         }
@@ -320,7 +320,7 @@ public class enGameSFX : MonoBehaviour
         }
         source.pitch = pitch;
         source.clip = audioClip;
-        source.volume = 0.7f;
+        source.volume = volume;
         source.time = time;
         if (delay == 0)
         {
