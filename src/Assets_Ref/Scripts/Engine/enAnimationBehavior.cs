@@ -4,12 +4,12 @@
 // and the attack after which a snake is full.
 public enum enAnimationBehavior
 {
-	MOVE_ONLY = Constants.BEHAVIOR_UP,
-	ROLL_MOVE = Constants.BEHAVIOR_DOWN,
-	ROLL_AND_IGNITE = Constants.BEHAVIOR_LEFT,
-	ROLL_IGNITE_MOVE = Constants.BEHAVIOR_RIGHT,
-	WORLD_ANIMATION = Constants.BEHAVIOR_CAMERA,
-	PRESS_IGNITE = Constants.BEHAVIOR_DIE,
-	ROLL_PRESS_IGNITE = Constants.BEHAVIOR_WIN,
-	ACTION_REDSTONE = Constants.BEHAVIOR_ATTACK
+	ROLL_UP = Constants.BEHAVIOR_UP,
+	ROLL_DOWN = Constants.BEHAVIOR_DOWN,
+	ROLL_LEFT = Constants.BEHAVIOR_LEFT,
+	ROLL_RIGHT = Constants.BEHAVIOR_RIGHT,
+	CAMERA = Constants.BEHAVIOR_CAMERA,
+	DIE = Constants.BEHAVIOR_DIE,
+	WIN = Constants.BEHAVIOR_WIN,
+	ATTACK = Constants.BEHAVIOR_ATTACK
 }

@@ -53,10 +53,10 @@ public class goAnimationEvents : MonoBehaviour {
 		
 		
 		// MOVE only
-		if (dequeued.animation.behavior == (int)enAnimationBehavior.MOVE_ONLY
-			|| dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_MOVE
-			|| dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_AND_IGNITE
-			|| dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_IGNITE_MOVE
+		if (dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_UP
+			|| dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_DOWN
+			|| dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_LEFT
+			|| dequeued.animation.behavior == (int)enAnimationBehavior.ROLL_RIGHT
 			)
 		{
 			objectScript.UpdateTransformPosition(dequeued.row, dequeued.col);
@@ -78,14 +78,14 @@ public class goAnimationEvents : MonoBehaviour {
 		{
 			debug_count ++;
 			
-			enAnimation dequeue = objectScript.mgAnimations.RollAnimations.Peek();
+			enAnimation next = objectScript.mgAnimations.RollAnimations.Peek();
 			
-			dequeue.boardObject.scriptBoardObject.mgAnimations.StartAnimation(dequeue);
+			next.boardObject.scriptBoardObject.mgAnimations.StartAnimation(next);
 			
-			if (dequeue.animation.behavior == ((int)enAnimationBehavior.MOVE_ONLY) ||
-				dequeue.animation.behavior == ((int)enAnimationBehavior.ROLL_AND_IGNITE) ||
-				dequeue.animation.behavior == ((int)enAnimationBehavior.ROLL_IGNITE_MOVE) ||
-				dequeue.animation.behavior == ((int)enAnimationBehavior.ROLL_MOVE))
+			if (next.animation.behavior == ((int)enAnimationBehavior.ROLL_UP) ||
+				next.animation.behavior == ((int)enAnimationBehavior.ROLL_LEFT) ||
+				next.animation.behavior == ((int)enAnimationBehavior.ROLL_RIGHT) ||
+				next.animation.behavior == ((int)enAnimationBehavior.ROLL_DOWN))
 			{
 				available = true;
 			}
@@ -115,7 +115,7 @@ public class goAnimationEvents : MonoBehaviour {
 				if (anim.layer == layer)
 				{
 					
-					if (anim.animation.behavior != (int)enAnimationBehavior.WORLD_ANIMATION)
+					if (anim.animation.behavior != (int)enAnimationBehavior.CAMERA)
 					{
 						// start!
 						anim.boardObject.scriptBoardObject.mgAnimations.StartAnimation(anim);
@@ -206,10 +206,10 @@ public class goAnimationEvents : MonoBehaviour {
 			enAnimation dequeue = world_anims.Dequeue();
 			
 			if (GameData.Instance.IsHelpDisplayed)
-			if (dequeue.animation.behavior == (int)enAnimationBehavior.MOVE_ONLY
-				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_MOVE
-				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_AND_IGNITE
-				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_IGNITE_MOVE
+			if (dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_UP
+				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_DOWN
+				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_LEFT
+				|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_RIGHT
 				)
 			{
 				dequeue.boardObject.PositionRow = dequeue.row;
@@ -223,15 +223,15 @@ public class goAnimationEvents : MonoBehaviour {
 			if (GameData.Instance.IsHelpDisplayed)
 			if (dequeue.boardObject.Type == 'A' || dequeue.boardObject.Type == 'a')
 			{
-				if(dequeue.animation.behavior == (int)enAnimationBehavior.PRESS_IGNITE
-					|| dequeue.animation.behavior == (int)enAnimationBehavior.ROLL_PRESS_IGNITE)
+				if(dequeue.animation.behavior == (int)enAnimationBehavior.DIE
+					|| dequeue.animation.behavior == (int)enAnimationBehavior.WIN)
 				{
 					dequeue.boardObject.IsAlive = false;
 				}
 			}
 			
 			if (GameData.Instance.IsHelpDisplayed)
-			if (dequeue.animation.behavior == (int)enAnimationBehavior.ACTION_REDSTONE)
+			if (dequeue.animation.behavior == (int)enAnimationBehavior.ATTACK)
 			{
 				dequeue.boardObject.DecreaseRemainingInteractions();
 			}
@@ -247,11 +247,11 @@ public class goAnimationEvents : MonoBehaviour {
 		}
 		
 		
-		enAnimation NEXT_DEQUE = world_anims.Peek();
+		enAnimation next = world_anims.Peek();
 		
-		if (GameData.Instance.IsHelpDisplayed && NEXT_DEQUE.delay.delayTime != 0)
+		if (GameData.Instance.IsHelpDisplayed && next.delay.delayTime != 0)
 		{
-			delay = NEXT_DEQUE.delay.delayTime;
+			delay = next.delay.delayTime;
 			
 			StartCoroutine("DoWait");
 			
@@ -263,7 +263,7 @@ public class goAnimationEvents : MonoBehaviour {
 		
 		
 		
-		layer = NEXT_DEQUE.layer;
+		layer = next.layer;
 		
 		// collect world animations (same layer)
 		foreach (enAnimation anim in world_anims)
@@ -271,7 +271,7 @@ public class goAnimationEvents : MonoBehaviour {
 			if (anim.layer == layer)
 			{
 				// start!
-				if (anim.animation.behavior != (int)enAnimationBehavior.WORLD_ANIMATION)
+				if (anim.animation.behavior != (int)enAnimationBehavior.CAMERA)
 				{
 					anim.boardObject.scriptBoardObject.mgAnimations.StartAnimation(anim);
 				}
@@ -331,16 +331,16 @@ public class goAnimationEvents : MonoBehaviour {
 		
 		
 		// remove last anim
-		enAnimation tmp = world_anims.Dequeue();
+		world_anims.Dequeue();
 		
 		
 		
 		// check remain anims exist
 		if (world_anims.Count > 0)
 		{
-			enAnimation NEXT_DEQUE = world_anims.Peek();
+			enAnimation next = world_anims.Peek();
 			
-			int layer = NEXT_DEQUE.layer;
+			int layer = next.layer;
 			
 			// collect world animations (same layer)
 			foreach (enAnimation anim in world_anims)
@@ -348,7 +348,7 @@ public class goAnimationEvents : MonoBehaviour {
 				if (anim.layer == layer)
 				{
 					// start!
-					if (anim.animation.behavior != (int)enAnimationBehavior.WORLD_ANIMATION)
+					if (anim.animation.behavior != (int)enAnimationBehavior.CAMERA)
 					{
 						anim.boardObject.scriptBoardObject.mgAnimations.StartAnimation(anim);
 					}
