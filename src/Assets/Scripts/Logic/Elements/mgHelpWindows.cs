@@ -16,35 +16,35 @@ public class mgHelpWindows {
         HelpAnimations.Clear();
 
         if (windowId == 1) {
-            enBoardObject castle = GetUnit('K', 1);
-            enBoardObject stable1 = GetUnit('s');
-            enBoardObject stable2 = GetUnit('S');
+            enBoardObject snake = GetUnit('K', 1);
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window13", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.2f)));
 
-            // animate stable 1
-            HelpAnimations.Enqueue(new enAnimation(1, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DohopRight, 0, stable1.IsStuck), stable1.PositionRow, stable1.PositionCol + 1));
-            HelpAnimations.Enqueue(new enAnimation(2, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DohopRight, 0, stable1.IsStuck), stable1.PositionRow, stable1.PositionCol + 2));
-            HelpAnimations.Enqueue(new enAnimation(3, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DohopRight, 0, stable1.IsStuck), stable1.PositionRow, stable1.PositionCol + 3));
+            // animate mouse
+            HelpAnimations.Enqueue(new enAnimation(1, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollRight, 0, mouse.IsStuck), mouse.PositionRow, mouse.PositionCol + 1));
+            HelpAnimations.Enqueue(new enAnimation(2, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollRight, 0, mouse.IsStuck), mouse.PositionRow, mouse.PositionCol + 2));
+            HelpAnimations.Enqueue(new enAnimation(3, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollRight, 0, mouse.IsStuck), mouse.PositionRow, mouse.PositionCol + 3));
 
-            HelpAnimations.Enqueue(new enAnimation(4, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DohideDown, 0, stable1.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollStop, 0, mouse.IsStuck)));
 
-            HelpAnimations.Enqueue(new enAnimation(5, castle, new enAnimationType(castle.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(5, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DohideUp, 0, stable1.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, snake, new enAnimationType(snake.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(5, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.Die, 0, mouse.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.7f)));
 
-            // animate stable 2
-            HelpAnimations.Enqueue(new enAnimation(6, stable2, new enAnimationType(stable2.Type, enBoardAnimationType.DohopRight, 0, stable2.IsStuck), stable2.PositionRow, stable2.PositionCol + 1));
-            HelpAnimations.Enqueue(new enAnimation(7, stable2, new enAnimationType(stable2.Type, enBoardAnimationType.DohopRight, 0, stable2.IsStuck), stable2.PositionRow, stable2.PositionCol + 2));
+            // animate squirrel
+            HelpAnimations.Enqueue(new enAnimation(6, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollRight, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol + 1));
+            HelpAnimations.Enqueue(new enAnimation(7, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollRight, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol + 2));
 
-            HelpAnimations.Enqueue(new enAnimation(8, stable2, new enAnimationType(stable2.Type, enBoardAnimationType.DohideDown, 0, stable2.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(8, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollStop, 0, squirrel.IsStuck)));
         } else if (windowId == 2) {
-            enBoardObject castle = GetUnit('K');
-            enBoardObject brush = GetUnit('H');
+            enBoardObject snake = GetUnit('K');
+            enBoardObject hog = GetUnit('H');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window14", DELAY_FROM_WINDOW_OPEN);
@@ -52,37 +52,37 @@ public class mgHelpWindows {
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.2f)));
 
             // play hopping right three cells
-            HelpAnimations.Enqueue(new enAnimation(1, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohopRight, 0, castle.IsStuck), castle.PositionRow, castle.PositionCol + 1));
-            HelpAnimations.Enqueue(new enAnimation(2, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohopRight, 0, castle.IsStuck), castle.PositionRow, castle.PositionCol + 2));
-            HelpAnimations.Enqueue(new enAnimation(3, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohopRight, 0, castle.IsStuck), castle.PositionRow, castle.PositionCol + 3));
-            HelpAnimations.Enqueue(new enAnimation(4, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohideDown, 0, castle.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, snake, new enAnimationType(snake.Type, enBoardAnimationType.RollRight, 0, snake.IsStuck), snake.PositionRow, snake.PositionCol + 1));
+            HelpAnimations.Enqueue(new enAnimation(2, snake, new enAnimationType(snake.Type, enBoardAnimationType.RollRight, 0, snake.IsStuck), snake.PositionRow, snake.PositionCol + 2));
+            HelpAnimations.Enqueue(new enAnimation(3, snake, new enAnimationType(snake.Type, enBoardAnimationType.RollRight, 0, snake.IsStuck), snake.PositionRow, snake.PositionCol + 3));
+            HelpAnimations.Enqueue(new enAnimation(4, snake, new enAnimationType(snake.Type, enBoardAnimationType.RollStop, 0, snake.IsStuck)));
 
-            HelpAnimations.Enqueue(new enAnimation(5, brush, new enAnimationType(brush.Type, enBoardAnimationType.Transform, 4, false)));
-            HelpAnimations.Enqueue(new enAnimation(5, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohideUp, 0, castle.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, hog, new enAnimationType(hog.Type, enBoardAnimationType.Attack, Constants.DIRECTION_LEFT, false)));
+            HelpAnimations.Enqueue(new enAnimation(5, snake, new enAnimationType(snake.Type, enBoardAnimationType.Die, 0, snake.IsStuck)));
         } else if (windowId == 3) {
-            enBoardObject hut = GetUnit('P');
-            enBoardObject castle = GetUnit('K');
-            enBoardObject stable1 = GetUnit('s');
-            enBoardObject stable2 = GetUnit('S');
+            enBoardObject porcupine = GetUnit('P');
+            enBoardObject snake = GetUnit('K');
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window15", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.5f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohopRight, 0, hut.IsStuck), hut.PositionRow, hut.PositionCol + 1));
-            HelpAnimations.Enqueue(new enAnimation(2, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohopRight, 0, hut.IsStuck), hut.PositionRow, hut.PositionCol + 2));
-            HelpAnimations.Enqueue(new enAnimation(3, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohopRight, 0, hut.IsStuck), hut.PositionRow, hut.PositionCol + 3));
-            HelpAnimations.Enqueue(new enAnimation(4, hut, new enAnimationType(hut.Type, enBoardAnimationType.Transform, 6, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DestroyRight, 0, stable1.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, porcupine, new enAnimationType(porcupine.Type, enBoardAnimationType.RollRight, 0, porcupine.IsStuck), porcupine.PositionRow, porcupine.PositionCol + 1));
+            HelpAnimations.Enqueue(new enAnimation(2, porcupine, new enAnimationType(porcupine.Type, enBoardAnimationType.RollRight, 0, porcupine.IsStuck), porcupine.PositionRow, porcupine.PositionCol + 2));
+            HelpAnimations.Enqueue(new enAnimation(3, porcupine, new enAnimationType(porcupine.Type, enBoardAnimationType.RollRight, 0, porcupine.IsStuck), porcupine.PositionRow, porcupine.PositionCol + 3));
+            HelpAnimations.Enqueue(new enAnimation(4, porcupine, new enAnimationType(porcupine.Type, enBoardAnimationType.Attack, Constants.DIRECTION_RIGHT, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollDie, 0, mouse.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.5f)));
-            HelpAnimations.Enqueue(new enAnimation(5, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohopUp, 0, hut.IsStuck), hut.PositionRow + 1, hut.PositionCol + 3));
-            HelpAnimations.Enqueue(new enAnimation(6, hut, new enAnimationType(hut.Type, enBoardAnimationType.Transform, 2, false)));
-            HelpAnimations.Enqueue(new enAnimation(6, castle, new enAnimationType(castle.Type, enBoardAnimationType.DestroyRight, 0, castle.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, porcupine, new enAnimationType(porcupine.Type, enBoardAnimationType.RollUp, 0, porcupine.IsStuck), porcupine.PositionRow + 1, porcupine.PositionCol + 3));
+            HelpAnimations.Enqueue(new enAnimation(6, porcupine, new enAnimationType(porcupine.Type, enBoardAnimationType.Attack, Constants.DIRECTION_DOWN, false)));
+            HelpAnimations.Enqueue(new enAnimation(6, snake, new enAnimationType(snake.Type, enBoardAnimationType.RollDie, 0, snake.IsStuck)));
         } else if (windowId == 5) {
-            enBoardObject hut = GetUnit('M');
-            enBoardObject brush = GetUnit('S');
+            enBoardObject swamp = GetUnit('M');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window9", DELAY_FROM_WINDOW_OPEN);
@@ -90,190 +90,190 @@ public class mgHelpWindows {
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
             // play hopping 2x left
-            HelpAnimations.Enqueue(new enAnimation(1, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(3, hut, new enAnimationType(hut.Type, enBoardAnimationType.HiddenSmoke, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(3, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(3, swamp, new enAnimationType(swamp.Type, enBoardAnimationType.SwampSplash, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(3, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollStop, 0, squirrel.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1f)));
 
-            brush.IsStuck = true;
+            squirrel.IsStuck = true;
         } else if (windowId == 6) {
-            enBoardObject hut = GetUnit('M');
-            enBoardObject brush = GetUnit('H');
-            enBoardObject brush2 = GetUnit('S');
+            enBoardObject swamp = GetUnit('M');
+            enBoardObject hog = GetUnit('H');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window10", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.2f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopRight, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol + 1));
-            HelpAnimations.Enqueue(new enAnimation(2, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopRight, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol + 2));
-            HelpAnimations.Enqueue(new enAnimation(3, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(3, hut, new enAnimationType(hut.Type, enBoardAnimationType.HiddenSmoke, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(1, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollRight, 0, hog.IsStuck), hog.PositionRow, hog.PositionCol + 1));
+            HelpAnimations.Enqueue(new enAnimation(2, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollRight, 0, hog.IsStuck), hog.PositionRow, hog.PositionCol + 2));
+            HelpAnimations.Enqueue(new enAnimation(3, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollStop, 0, hog.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(3, swamp, new enAnimationType(swamp.Type, enBoardAnimationType.SwampSplash, 0, false)));
 
-            brush.IsStuck = true;
+            hog.IsStuck = true;
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.1f)));
 
-            HelpAnimations.Enqueue(new enAnimation(4, brush2, new enAnimationType(brush2.Type, enBoardAnimationType.DohopLeft, 0, brush2.IsStuck), brush2.PositionRow, brush2.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(5, brush2, new enAnimationType(brush2.Type, enBoardAnimationType.DohideDown, 0, brush2.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(5, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollStop, 0, squirrel.IsStuck)));
 
         } else if (windowId == 7) {
-            enBoardObject hut = GetUnit('s');
-            enBoardObject castle = GetUnit('S');
-            enBoardObject brush = GetUnit('H');
-            enBoardObject tower = GetUnit('G');
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
+            enBoardObject hog = GetUnit('H');
+            enBoardObject alligator = GetUnit('G');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window11", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopLeft, 0, false), tower.PositionRow, tower.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopLeft, 0, false), tower.PositionRow, tower.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(3, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohideDown, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, tower, new enAnimationType(tower.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohideUp, 0, hut.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollLeft, 0, false), alligator.PositionRow, alligator.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollLeft, 0, false), alligator.PositionRow, alligator.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(3, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollStop, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.Die, 0, mouse.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.5f)));
 
-            HelpAnimations.Enqueue(new enAnimation(5, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopLeft, 0, false), tower.PositionRow, tower.PositionCol - 3));
-            HelpAnimations.Enqueue(new enAnimation(6, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohideDown, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(7, tower, new enAnimationType(tower.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(7, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideUp, 0, brush.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollLeft, 0, false), alligator.PositionRow, alligator.PositionCol - 3));
+            HelpAnimations.Enqueue(new enAnimation(6, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollStop, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(7, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(7, hog, new enAnimationType(hog.Type, enBoardAnimationType.Die, 0, hog.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.5f)));
 
-            HelpAnimations.Enqueue(new enAnimation(8, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopLeft, 0, false), tower.PositionRow, tower.PositionCol - 4));
-            HelpAnimations.Enqueue(new enAnimation(9, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohideDown, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(10, tower, new enAnimationType(tower.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(10, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohideUp, 0, castle.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(8, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollLeft, 0, false), alligator.PositionRow, alligator.PositionCol - 4));
+            HelpAnimations.Enqueue(new enAnimation(9, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollStop, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(10, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(10, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.Die, 0, squirrel.IsStuck)));
 
         } else if (windowId == 8) {
-            enBoardObject hut = GetUnit('M');
-            enBoardObject brush = GetUnit('s');
-            enBoardObject tower = GetUnit('G');
+            enBoardObject swamp = GetUnit('M');
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject alligator = GetUnit('G');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window12", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopRight, 0, tower.IsStuck), tower.PositionRow, tower.PositionCol + 1));
-            HelpAnimations.Enqueue(new enAnimation(2, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopRight, 0, tower.IsStuck), tower.PositionRow, tower.PositionCol + 2));
-            HelpAnimations.Enqueue(new enAnimation(3, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohopRight, 0, tower.IsStuck), tower.PositionRow, tower.PositionCol + 3));
-            HelpAnimations.Enqueue(new enAnimation(3, hut, new enAnimationType(hut.Type, enBoardAnimationType.HiddenSmoke, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, tower, new enAnimationType(tower.Type, enBoardAnimationType.DohideDown, 0, tower.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(5, tower, new enAnimationType(tower.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(5, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideUp, 0, brush.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollRight, 0, alligator.IsStuck), alligator.PositionRow, alligator.PositionCol + 1));
+            HelpAnimations.Enqueue(new enAnimation(2, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollRight, 0, alligator.IsStuck), alligator.PositionRow, alligator.PositionCol + 2));
+            HelpAnimations.Enqueue(new enAnimation(3, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollRight, 0, alligator.IsStuck), alligator.PositionRow, alligator.PositionCol + 3));
+            HelpAnimations.Enqueue(new enAnimation(3, swamp, new enAnimationType(swamp.Type, enBoardAnimationType.SwampSplash, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.RollStop, 0, alligator.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, alligator, new enAnimationType(alligator.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(5, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.Die, 0, mouse.IsStuck)));
         } else if (windowId == 9) {
-            enBoardObject brush = GetUnit('s');
-            enBoardObject castle = GetUnit('S');
-            enBoardObject hut = GetUnit('H');
-            enBoardObject wood1 = GetUnit('W');
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
+            enBoardObject hog = GetUnit('H');
+            enBoardObject wolf = GetUnit('W');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window5", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohopLeft, 0, wood1.IsStuck), wood1.PositionRow, wood1.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohopLeft, 0, wood1.IsStuck), wood1.PositionRow, wood1.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(3, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohideDown, 0, wood1.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideUp, 0, brush.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollLeft, 0, wolf.IsStuck), wolf.PositionRow, wolf.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollLeft, 0, wolf.IsStuck), wolf.PositionRow, wolf.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(3, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollStop, 0, wolf.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.Die, 0, mouse.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.5f)));
 
-            HelpAnimations.Enqueue(new enAnimation(5, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohopLeft, 0, wood1.IsStuck), wood1.PositionRow, wood1.PositionCol - 3));
-            HelpAnimations.Enqueue(new enAnimation(6, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohideDown, 0, wood1.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(7, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(7, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohideUp, 0, hut.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollLeft, 0, wolf.IsStuck), wolf.PositionRow, wolf.PositionCol - 3));
+            HelpAnimations.Enqueue(new enAnimation(6, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollStop, 0, wolf.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(7, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(7, hog, new enAnimationType(hog.Type, enBoardAnimationType.Die, 0, hog.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.5f)));
 
-            HelpAnimations.Enqueue(new enAnimation(8, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohopLeft, 0, wood1.IsStuck), wood1.PositionRow, wood1.PositionCol - 4));
-            HelpAnimations.Enqueue(new enAnimation(9, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.DohideDown, 0, wood1.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(10, wood1, new enAnimationType(wood1.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(10, castle, new enAnimationType(castle.Type, enBoardAnimationType.DohideUp, 0, castle.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(8, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollLeft, 0, wolf.IsStuck), wolf.PositionRow, wolf.PositionCol - 4));
+            HelpAnimations.Enqueue(new enAnimation(9, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollStop, 0, wolf.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(10, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(10, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.Die, 0, squirrel.IsStuck)));
         } else if (windowId == 10) {
-            enBoardObject gate = GetUnit('B');
-            enBoardObject wood = GetUnit('W');
+            enBoardObject bear = GetUnit('B');
+            enBoardObject wolf = GetUnit('W');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window6", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, gate, new enAnimationType(gate.Type, enBoardAnimationType.DohopLeft, 0, gate.IsStuck), gate.PositionRow, gate.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, gate, new enAnimationType(gate.Type, enBoardAnimationType.DohopLeft, 0, gate.IsStuck), gate.PositionRow, gate.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(3, gate, new enAnimationType(gate.Type, enBoardAnimationType.DohideDown, 0, gate.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, gate, new enAnimationType(gate.Type, enBoardAnimationType.Transform, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, wood, new enAnimationType(wood.Type, enBoardAnimationType.DohideUp, 0, wood.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, bear, new enAnimationType(bear.Type, enBoardAnimationType.RollLeft, 0, bear.IsStuck), bear.PositionRow, bear.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, bear, new enAnimationType(bear.Type, enBoardAnimationType.RollLeft, 0, bear.IsStuck), bear.PositionRow, bear.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(3, bear, new enAnimationType(bear.Type, enBoardAnimationType.RollStop, 0, bear.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, bear, new enAnimationType(bear.Type, enBoardAnimationType.Attack, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.Die, 0, wolf.IsStuck)));
         } else if (windowId == 11) {
-            enBoardObject gate = GetUnit('B');
-            enBoardObject wood = GetUnit('W');
-            enBoardObject hut = GetUnit('H');
-            enBoardObject tree1 = GetUnit('T', 1);
-            enBoardObject tree2 = GetUnit('T', 2);
-            enBoardObject tree3 = GetUnit('T', 3);
+            enBoardObject bear = GetUnit('B');
+            enBoardObject wolf = GetUnit('W');
+            enBoardObject hog = GetUnit('H');
+            enBoardObject trap1 = GetUnit('T', 1);
+            enBoardObject trap2 = GetUnit('T', 2);
+            enBoardObject trap3 = GetUnit('T', 3);
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window7", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohopUp, 0, hut.IsStuck), hut.PositionRow + 1, hut.PositionCol));
+            HelpAnimations.Enqueue(new enAnimation(1, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollUp, 0, hog.IsStuck), hog.PositionRow + 1, hog.PositionCol));
 
-            /* move hut up to 2nd cell */
-            HelpAnimations.Enqueue(new enAnimation(2, hut, new enAnimationType(hut.Type, enBoardAnimationType.DohideDown, 0, hut.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(3, hut, new enAnimationType(hut.Type, enBoardAnimationType.Disappear, 0, hut.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(3, tree3, new enAnimationType(tree3.Type, enBoardAnimationType.Transform, 0, false)));
-
-            HelpAnimations.Enqueue(new enAnimation(new enDelay(3.2f)));
-
-            HelpAnimations.Enqueue(new enAnimation(4, wood, new enAnimationType(wood.Type, enBoardAnimationType.DohopUp, 0, wood.IsStuck), wood.PositionRow + 1, wood.PositionCol));
-
-            /* move wood up to 2nd cell */
-            HelpAnimations.Enqueue(new enAnimation(5, wood, new enAnimationType(wood.Type, enBoardAnimationType.DohideDown, 0, wood.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(6, wood, new enAnimationType(wood.Type, enBoardAnimationType.Disappear, 0, wood.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(6, tree1, new enAnimationType(tree1.Type, enBoardAnimationType.Transform, 0, false)));
+            /* move hog up to 2nd cell */
+            HelpAnimations.Enqueue(new enAnimation(2, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollStop, 0, hog.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(3, hog, new enAnimationType(hog.Type, enBoardAnimationType.Trapped, 0, hog.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(3, trap3, new enAnimationType(trap3.Type, enBoardAnimationType.Attack, 0, false)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(3.2f)));
 
-            HelpAnimations.Enqueue(new enAnimation(7, gate, new enAnimationType(gate.Type, enBoardAnimationType.DohopUp, 0, gate.IsStuck), gate.PositionRow + 1, gate.PositionCol));
+            HelpAnimations.Enqueue(new enAnimation(4, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollUp, 0, wolf.IsStuck), wolf.PositionRow + 1, wolf.PositionCol));
 
-            /* move gate up to 2nd cell */
-            HelpAnimations.Enqueue(new enAnimation(8, gate, new enAnimationType(gate.Type, enBoardAnimationType.DohideDown, 0, gate.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(9, gate, new enAnimationType(gate.Type, enBoardAnimationType.Disappear, 0, gate.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(9, tree2, new enAnimationType(tree2.Type, enBoardAnimationType.Transform, 0, false)));
+            /* move wolf up to 2nd cell */
+            HelpAnimations.Enqueue(new enAnimation(5, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.RollStop, 0, wolf.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(6, wolf, new enAnimationType(wolf.Type, enBoardAnimationType.Trapped, 0, wolf.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(6, trap1, new enAnimationType(trap1.Type, enBoardAnimationType.Attack, 0, false)));
+
+            HelpAnimations.Enqueue(new enAnimation(new enDelay(3.2f)));
+
+            HelpAnimations.Enqueue(new enAnimation(7, bear, new enAnimationType(bear.Type, enBoardAnimationType.RollUp, 0, bear.IsStuck), bear.PositionRow + 1, bear.PositionCol));
+
+            /* move bear up to 2nd cell */
+            HelpAnimations.Enqueue(new enAnimation(8, bear, new enAnimationType(bear.Type, enBoardAnimationType.RollStop, 0, bear.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(9, bear, new enAnimationType(bear.Type, enBoardAnimationType.Trapped, 0, bear.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(9, trap2, new enAnimationType(trap2.Type, enBoardAnimationType.Attack, 0, false)));
         } else if (windowId == 12) {
-            enBoardObject tree1 = GetUnit('S');
-            enBoardObject tree2 = GetUnit('T');
-            enBoardObject brush = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
+            enBoardObject trap = GetUnit('T');
+            enBoardObject mouse = GetUnit('s');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window8", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(3, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 3));
+            HelpAnimations.Enqueue(new enAnimation(1, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollLeft, 0, mouse.IsStuck), mouse.PositionRow, mouse.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollLeft, 0, mouse.IsStuck), mouse.PositionRow, mouse.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(3, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollLeft, 0, mouse.IsStuck), mouse.PositionRow, mouse.PositionCol - 3));
 
-            HelpAnimations.Enqueue(new enAnimation(4, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollStop, 0, mouse.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2f)));
 
-            HelpAnimations.Enqueue(new enAnimation(5, tree1, new enAnimationType(tree1.Type, enBoardAnimationType.DohopLeft, 0, tree1.IsStuck), tree1.PositionRow, tree1.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(6, tree1, new enAnimationType(tree1.Type, enBoardAnimationType.DohopLeft, 0, tree1.IsStuck), tree1.PositionRow, tree1.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(7, tree1, new enAnimationType(tree1.Type, enBoardAnimationType.DohopLeft, 0, tree1.IsStuck), tree1.PositionRow, tree1.PositionCol - 3));
-            HelpAnimations.Enqueue(new enAnimation(8, tree1, new enAnimationType(tree1.Type, enBoardAnimationType.DohideDown, 0, tree1.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(5, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(6, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(7, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 3));
+            HelpAnimations.Enqueue(new enAnimation(8, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollStop, 0, squirrel.IsStuck)));
         } else if (windowId == 13) {
-            enBoardObject bowman = GetUnit('A');
-            enBoardObject brush = GetUnit('S');
+            enBoardObject goldenAcorn = GetUnit('A');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window1", DELAY_FROM_WINDOW_OPEN);
@@ -281,65 +281,65 @@ public class mgHelpWindows {
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
             // play hopping left two cells
-            HelpAnimations.Enqueue(new enAnimation(1, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(1, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollLeft, 0, squirrel.IsStuck), squirrel.PositionRow, squirrel.PositionCol - 2));
 
-            HelpAnimations.Enqueue(new enAnimation(3, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, brush, new enAnimationType(brush.Type, enBoardAnimationType.DestroyLeft, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, bowman, new enAnimationType(bowman.Type, enBoardAnimationType.DestroyLeft, 2, bowman.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(3, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.RollStop, 0, squirrel.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.Win, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, goldenAcorn, new enAnimationType(goldenAcorn.Type, enBoardAnimationType.Win, Constants.DIRECTION_DOWN, goldenAcorn.IsStuck)));
         } else if (windowId == 14) {
-            enBoardObject bowman = GetUnit('A');
-            enBoardObject brush1 = GetUnit('s');
-            enBoardObject brush2 = GetUnit('S');
+            enBoardObject goldenAcorn = GetUnit('A');
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window2", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.4f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, brush1, new enAnimationType(brush1.Type, enBoardAnimationType.DohopDown, 0, brush1.IsStuck), brush1.PositionRow - 1, brush1.PositionCol));
-            HelpAnimations.Enqueue(new enAnimation(2, brush1, new enAnimationType(brush1.Type, enBoardAnimationType.DohopDown, 0, brush1.IsStuck), brush1.PositionRow - 2, brush1.PositionCol));
-            HelpAnimations.Enqueue(new enAnimation(3, brush1, new enAnimationType(brush1.Type, enBoardAnimationType.DohideDown, 0, brush1.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, brush1, new enAnimationType(brush1.Type, enBoardAnimationType.DestroyUp, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, bowman, new enAnimationType(bowman.Type, enBoardAnimationType.DohideUp, 0, bowman.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, brush2, new enAnimationType(brush2.Type, enBoardAnimationType.DestroyDown, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(1, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollDown, 0, mouse.IsStuck), mouse.PositionRow - 1, mouse.PositionCol));
+            HelpAnimations.Enqueue(new enAnimation(2, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollDown, 0, mouse.IsStuck), mouse.PositionRow - 2, mouse.PositionCol));
+            HelpAnimations.Enqueue(new enAnimation(3, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.RollStop, 0, mouse.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.Eat, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, goldenAcorn, new enAnimationType(goldenAcorn.Type, enBoardAnimationType.Die, 0, goldenAcorn.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.Sad, 0, false)));
         } else if (windowId == 15) {
-            enBoardObject brush = GetUnit('H');
-            enBoardObject stable1 = GetUnit('s');
-            enBoardObject stable2 = GetUnit('S');
+            enBoardObject hog = GetUnit('H');
+            enBoardObject mouse = GetUnit('s');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window3", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.6f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 1));
-            HelpAnimations.Enqueue(new enAnimation(2, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(3, brush, new enAnimationType(brush.Type, enBoardAnimationType.Transform, 2, false)));
-            HelpAnimations.Enqueue(new enAnimation(3, stable1, new enAnimationType(stable1.Type, enBoardAnimationType.DohideUp, 0, stable1.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(1, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollLeft, 0, hog.IsStuck), hog.PositionRow, hog.PositionCol - 1));
+            HelpAnimations.Enqueue(new enAnimation(2, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollStop, 0, hog.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(3, hog, new enAnimationType(hog.Type, enBoardAnimationType.Attack, Constants.DIRECTION_DOWN, false)));
+            HelpAnimations.Enqueue(new enAnimation(3, mouse, new enAnimationType(mouse.Type, enBoardAnimationType.Die, 0, mouse.IsStuck)));
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(2.5f)));
 
-            HelpAnimations.Enqueue(new enAnimation(4, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopLeft, 0, brush.IsStuck), brush.PositionRow, brush.PositionCol - 2));
-            HelpAnimations.Enqueue(new enAnimation(5, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(6, brush, new enAnimationType(brush.Type, enBoardAnimationType.Transform, 8, false)));
-            HelpAnimations.Enqueue(new enAnimation(6, stable2, new enAnimationType(stable2.Type, enBoardAnimationType.DohideUp, 0, stable2.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollLeft, 0, hog.IsStuck), hog.PositionRow, hog.PositionCol - 2));
+            HelpAnimations.Enqueue(new enAnimation(5, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollStop, 0, hog.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(6, hog, new enAnimationType(hog.Type, enBoardAnimationType.Attack, Constants.DIRECTION_UP, false)));
+            HelpAnimations.Enqueue(new enAnimation(6, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.Die, 0, squirrel.IsStuck)));
         } else if (windowId == 16) {
-            enBoardObject bowman = GetUnit('A');
-            enBoardObject brush = GetUnit('H');
-            enBoardObject brush2 = GetUnit('S');
+            enBoardObject goldenAcorn = GetUnit('A');
+            enBoardObject hog = GetUnit('H');
+            enBoardObject squirrel = GetUnit('S');
 
             goHandHelper.Instance.PositionHand(-2f, -1.5f, 0f);
             goHandHelper.Instance.MoveHand("ANM_help_window4", DELAY_FROM_WINDOW_OPEN);
 
             HelpAnimations.Enqueue(new enAnimation(new enDelay(1.2f)));
 
-            HelpAnimations.Enqueue(new enAnimation(1, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopDown, 0, brush.IsStuck), brush.PositionRow - 1, brush.PositionCol));
-            HelpAnimations.Enqueue(new enAnimation(2, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohopDown, 0, brush.IsStuck), brush.PositionRow - 2, brush.PositionCol));
-            HelpAnimations.Enqueue(new enAnimation(3, brush, new enAnimationType(brush.Type, enBoardAnimationType.DohideDown, 0, brush.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, brush, new enAnimationType(brush.Type, enBoardAnimationType.DestroyUp, 0, false)));
-            HelpAnimations.Enqueue(new enAnimation(4, bowman, new enAnimationType(bowman.Type, enBoardAnimationType.DohideUp, 0, bowman.IsStuck)));
-            HelpAnimations.Enqueue(new enAnimation(4, brush2, new enAnimationType(brush2.Type, enBoardAnimationType.DestroyDown, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(1, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollDown, 0, hog.IsStuck), hog.PositionRow - 1, hog.PositionCol));
+            HelpAnimations.Enqueue(new enAnimation(2, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollDown, 0, hog.IsStuck), hog.PositionRow - 2, hog.PositionCol));
+            HelpAnimations.Enqueue(new enAnimation(3, hog, new enAnimationType(hog.Type, enBoardAnimationType.RollStop, 0, hog.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, hog, new enAnimationType(hog.Type, enBoardAnimationType.Eat, 0, false)));
+            HelpAnimations.Enqueue(new enAnimation(4, goldenAcorn, new enAnimationType(goldenAcorn.Type, enBoardAnimationType.Die, 0, goldenAcorn.IsStuck)));
+            HelpAnimations.Enqueue(new enAnimation(4, squirrel, new enAnimationType(squirrel.Type, enBoardAnimationType.Sad, 0, false)));
         }
     }
 
