@@ -12,7 +12,7 @@ public class Menu_packageMenu : MonoBehaviour {
 
         PxLogger.Log(screenX.ToString() + "X" + screenY.ToString());
 
-        if (GameData.Instance.ScreenType == 1)
+        if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL)
         {
             gt = mgUnityUtils.FindChild(gameObject, "acorn").GetComponent<GUITexture>();
             gt.pixelInset = new Rect(screenX - 32, screenY - 32, gt.pixelInset.width, gt.pixelInset.height);
@@ -34,7 +34,7 @@ public class Menu_packageMenu : MonoBehaviour {
 
         }
         else
-            if (GameData.Instance.ScreenType == 2)
+            if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM)
             {
                 gt = mgUnityUtils.FindChild(gameObject, "acorn").GetComponent<GUITexture>();
                 gt.pixelInset = new Rect(screenX - 58, screenY - 55, gt.pixelInset.width, gt.pixelInset.height);
@@ -55,7 +55,7 @@ public class Menu_packageMenu : MonoBehaviour {
 
             }
             else
-                if (GameData.Instance.ScreenType == 3)
+                if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE)
                 {
                     gt = mgUnityUtils.FindChild(gameObject, "acorn").GetComponent<GUITexture>();
                     gt.pixelInset = new Rect(screenX - 72, screenY - 68, gt.pixelInset.width, gt.pixelInset.height);
@@ -73,7 +73,7 @@ public class Menu_packageMenu : MonoBehaviour {
                     gt.pixelInset = new Rect(0, screenY - gt.pixelInset.height,
                         screenX, gt.pixelInset.height);
                 }
-                else if (GameData.Instance.ScreenType == 5)
+                else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_HUGE)
                 {
                     gt = mgUnityUtils.FindChild(gameObject, "acorn").GetComponent<GUITexture>();
                     gt.pixelInset = new Rect(screenX - 115, screenY - 109, gt.pixelInset.width, gt.pixelInset.height);

@@ -22,7 +22,7 @@ public class Menu_packageMenuLogic : MonoBehaviour {
         int starEarnedForAll = 0;
         int starAvaiableForAll = 0;
 
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < Constants.NUM_OF_PACKAGES; i++)
         {
             dtPlayerScoreKey key = new dtPlayerScoreKey(i + 1, 0);
             dtPackageScore score = GameData.Instance.PlayerScore.packageScore[key];
@@ -33,26 +33,26 @@ public class Menu_packageMenuLogic : MonoBehaviour {
 
         TextureHolder th = GameData.Instance.mainScript.GetTextureHolder();
 
-        int v1 = starEarnedForAll % 10;
+        int ones = starEarnedForAll % 10;
         starEarnedForAll = starEarnedForAll / 10;
 
-        int v2 = starEarnedForAll % 10;
+        int tens = starEarnedForAll % 10;
         starEarnedForAll = starEarnedForAll / 10;
 
-        int v3 = starEarnedForAll % 10;
+        int hundreds = starEarnedForAll % 10;
 
-        if (v2 == 0 && v3 == 0)
+        if (tens == 0 && hundreds == 0)
         {
-            text_achievedAcorns_number_3.GetComponent<GUITexture>().texture = th.getNumberTexture(v1);
+            text_achievedAcorns_number_3.GetComponent<GUITexture>().texture = th.getNumberTexture(ones);
 
             text_achievedAcorns_number_3.SetActive(true);
             text_achievedAcorns_number_2.SetActive(false);
             text_achievedAcorns_number_1.SetActive(false);
         }
-        else if (v3 == 0)
+        else if (hundreds == 0)
         {
-            text_achievedAcorns_number_3.GetComponent<GUITexture>().texture = th.getNumberTexture(v1);
-            text_achievedAcorns_number_2.GetComponent<GUITexture>().texture = th.getNumberTexture(v2);
+            text_achievedAcorns_number_3.GetComponent<GUITexture>().texture = th.getNumberTexture(ones);
+            text_achievedAcorns_number_2.GetComponent<GUITexture>().texture = th.getNumberTexture(tens);
 
             text_achievedAcorns_number_3.SetActive(true);
             text_achievedAcorns_number_2.SetActive(true);
@@ -60,21 +60,21 @@ public class Menu_packageMenuLogic : MonoBehaviour {
         }
         else
         {
-            text_achievedAcorns_number_3.GetComponent<GUITexture>().texture = th.getNumberTexture(v1);
-            text_achievedAcorns_number_2.GetComponent<GUITexture>().texture = th.getNumberTexture(v2);
-            text_achievedAcorns_number_1.GetComponent<GUITexture>().texture = th.getNumberTexture(v3);
+            text_achievedAcorns_number_3.GetComponent<GUITexture>().texture = th.getNumberTexture(ones);
+            text_achievedAcorns_number_2.GetComponent<GUITexture>().texture = th.getNumberTexture(tens);
+            text_achievedAcorns_number_1.GetComponent<GUITexture>().texture = th.getNumberTexture(hundreds);
 
             text_achievedAcorns_number_3.SetActive(true);
             text_achievedAcorns_number_2.SetActive(true);
             text_achievedAcorns_number_1.SetActive(true);
         }
-        v1 = starAvaiableForAll % 10;
+        ones = starAvaiableForAll % 10;
         starAvaiableForAll = starAvaiableForAll / 10;
 
-        v2 = starAvaiableForAll % 10;
+        tens = starAvaiableForAll % 10;
         starAvaiableForAll = starAvaiableForAll / 10;
 
-        v3 = starAvaiableForAll % 10;
+        hundreds = starAvaiableForAll % 10;
     }
 	// Update is called once per frame
 	void Update () 
@@ -105,7 +105,7 @@ public class Menu_packageMenuLogic : MonoBehaviour {
             if (mgUnityUtils.CheckGUIButtonClicked(btn_back, GameData.Instance.input.InputPosition))
             {
                 enGameSFX.Instance.PlaySound(mgCharacterSounds.Effects_PressButton.name);
-                BaseCamera.LoadScreen(0);
+                BaseCamera.LoadScreen(Constants.SCREEN_START);
             }
         }
     }

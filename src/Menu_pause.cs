@@ -11,7 +11,7 @@ public class Menu_pause : MonoBehaviour
 		GUITexture guit = null;
 		int height = Screen.height;
 		int width = Screen.width;
-		if (GameData.Instance.ScreenType == (int)Constants.SCREEN_TYPE_SMALL) {
+		if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL) {
 			guit = mgUnityUtils.FindChild (this.gameObject, "BG_side_bar").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (0, 0, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_help_pause").GetComponent<GUITexture> ();
@@ -28,7 +28,7 @@ public class Menu_pause : MonoBehaviour
 			guit.pixelInset = new Rect (78, height / 2 - 16, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_sfx_pause").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (7, 15, guit.pixelInset.width, guit.pixelInset.height);
-		} else if (GameData.Instance.ScreenType == (int)Constants.SCREEN_TYPE_MEDIUM) {
+		} else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM) {
 			guit = mgUnityUtils.FindChild (this.gameObject, "BG_side_bar").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (0, 0, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_help_pause").GetComponent<GUITexture> ();
@@ -45,7 +45,7 @@ public class Menu_pause : MonoBehaviour
 			guit.pixelInset = new Rect (115, height / 2 - 27, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_sfx_pause").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (10, 20, guit.pixelInset.width, guit.pixelInset.height);
-		} else if (GameData.Instance.ScreenType == (int)Constants.SCREEN_TYPE_LARGE) {
+		} else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE) {
 			guit = mgUnityUtils.FindChild (this.gameObject, "BG_side_bar").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (0, 0, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_help_pause").GetComponent<GUITexture> ();
@@ -62,7 +62,7 @@ public class Menu_pause : MonoBehaviour
 			guit.pixelInset = new Rect (150, height / 2 - 36, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_sfx_pause").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (13, 40, guit.pixelInset.width, guit.pixelInset.height);
-		} else if (GameData.Instance.ScreenType == 5) {
+		} else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_HUGE) {
 			guit = mgUnityUtils.FindChild (this.gameObject, "BG_side_bar").GetComponent<GUITexture> ();
 			guit.pixelInset = new Rect (0, 0, guit.pixelInset.width, guit.pixelInset.height);
 			guit = mgUnityUtils.FindChild (this.gameObject, "btn_help_pause").GetComponent<GUITexture> ();

@@ -43,7 +43,7 @@ public class Menu_pauseLogic : MonoBehaviour
 		InstanteHide ();
 		AnimateFadeIn ();
 		Refresh ();
-		if (GameData.Instance.MessagesOn && GameData.Instance.MessagesManager.getWindow () == 1 && GameData.Instance.SummarizedScore.completeLevelCount > 6) {
+		if (GameData.Instance.MessagesOn && GameData.Instance.MessagesManager.getWindow () == MessageWindows.MSG_WINDOW_FLIPANDSCROLL_USAGE_TIP && GameData.Instance.SummarizedScore.completeLevelCount > 6) {
 			mgVelnovioAds.Instance.LoadAd ("VelnovioAds/Pause_Ad");
 		}
 
@@ -161,7 +161,7 @@ public class Menu_pauseLogic : MonoBehaviour
 			} else if (mgUnityUtils.CheckGUIButtonClicked (this.btn_levelMenu_pause, GameData.Instance.input.InputPosition)) {
 				UnFreeze ();
 				mgVelnovioAds.Instance.CloseAd ();
-				BaseCamera.LoadScreen (2);
+				BaseCamera.LoadScreen (Constants.SCREEN_LEVEL);
 				enGameSFX.Instance.PlaySound (mgCharacterSounds.Effects_PressButton.name);
 			} else if (mgUnityUtils.CheckGUIButtonClicked (this.btn_help_pause, GameData.Instance.input.InputPosition)) {
 				enHelpSequence helpSeq = null;
@@ -181,10 +181,10 @@ public class Menu_pauseLogic : MonoBehaviour
 				Destroy (this.gameObject);
 			} else if (mgUnityUtils.CheckGUIButtonClicked (this.btn_restart_pause, GameData.Instance.input.InputPosition)) {
 				if (!GameData.Instance.GodMode) {
-					BaseCamera.LoadScreen (3);
+					BaseCamera.LoadScreen (Constants.SCREEN_GAME);
 					enGameSFX.Instance.PlaySound (mgCharacterSounds.Effects_PressButton.name);
 				} else {
-					GameData.Instance.GameStatus = 2;
+					GameData.Instance.GameStatus = Constants.GAME_STATUS_WIN;
 					GameData.Instance.NumOfMoves = 1;
 					preloadGame.Instance.CheckGameEndAnimations ();
 				}
@@ -203,7 +203,7 @@ public class Menu_pauseLogic : MonoBehaviour
 				Refresh ();
 			} else if (mgUnityUtils.CheckGUIButtonClicked (this.btn_messages_pause, GameData.Instance.input.InputPosition)) {
 				GameData.Instance.MessagesOn = !GameData.Instance.MessagesOn;
-				if (GameData.Instance.MessagesOn && GameData.Instance.MessagesManager.getWindow () == 1 && GameData.Instance.SummarizedScore.completeLevelCount > 6) {
+				if (GameData.Instance.MessagesOn && GameData.Instance.MessagesManager.getWindow () == MessageWindows.MSG_WINDOW_FLIPANDSCROLL_USAGE_TIP && GameData.Instance.SummarizedScore.completeLevelCount > 6) {
 					mgVelnovioAds.Instance.LoadAd ("VelnovioAds/Pause_Ad");
 				} else {
 					mgVelnovioAds.Instance.CloseAd ();

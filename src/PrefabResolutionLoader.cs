@@ -14,11 +14,11 @@ public class PrefabResolutionLoader : MonoBehaviour
 
 	public void LoadResource ()
 	{
-		if (GameData.Instance.ScreenType == (int)(Constants.SCREEN_TYPE_SMALL)) {
+		if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL) {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Small");
-		} else if (GameData.Instance.ScreenType == (int)(Constants.SCREEN_TYPE_MEDIUM)) {
+		} else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM) {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Medium");
-		} else if (GameData.Instance.ScreenType == (int)(Constants.SCREEN_TYPE_LARGE)) {
+		} else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE) {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Large");
 		} else {
 			pf = (GameObject)Resources.Load ("GUI/" + pfName + "/PF_" + pfName + "_Huge");
@@ -59,7 +59,7 @@ public class PrefabResolutionLoader : MonoBehaviour
 	{
 		int    count = 0;
 		for (int i = 0; i < Currents.Count; i++) {
-			GameObject go = Currents [i] as GameObject;
+			GameObject go = Currents [i];
 			if (go != null) {
 				count++;
 			}
@@ -70,7 +70,7 @@ public class PrefabResolutionLoader : MonoBehaviour
 	public static void DestroyAll ()
 	{
 		for (int i = 0; i < Currents.Count; i++) {
-			GameObject go = Currents [i] as GameObject;
+			GameObject go = Currents [i];
 			if (go != null) {
 				Destroy (go);
 			}

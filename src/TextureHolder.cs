@@ -40,10 +40,10 @@ public class TextureHolder : MonoBehaviour
 		int    scr_type = GameData.Instance.ScreenType;
 		string scr_path = null;
 		string scr_suff = null;
-		if (scr_type == (int)Constants.SCREEN_TYPE_SMALL) {
+		if (scr_type == Constants.SCREEN_TYPE_SMALL) {
 			scr_path = "Small";
 			scr_suff = "sml";
-		} else if (scr_type == (int)Constants.SCREEN_TYPE_MEDIUM) {
+		} else if (scr_type == Constants.SCREEN_TYPE_MEDIUM) {
 			scr_path = "Medium";
 			scr_suff = "med";
 		} else {

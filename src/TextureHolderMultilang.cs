@@ -23,11 +23,11 @@ public class TextureHolderMultilang : MonoBehaviour
 		strs_defaults = new Texture[defaults.Length];
 		int    scr_type = GameData.Instance.ScreenType;
 		string scr_path = null;
-		if (scr_type == (int)Constants.SCREEN_TYPE_SMALL) {
+		if (scr_type == Constants.SCREEN_TYPE_SMALL) {
 			scr_path = "Small";
-		} else if (scr_type == (int)Constants.SCREEN_TYPE_MEDIUM) {
+		} else if (scr_type == Constants.SCREEN_TYPE_MEDIUM) {
 			scr_path = "Medium";
-		} else if (scr_type == (int)Constants.SCREEN_TYPE_LARGE) {
+		} else if (scr_type == Constants.SCREEN_TYPE_LARGE) {
 			scr_path = "Large";
 		} else {
 			scr_path = "Huge";
@@ -43,11 +43,11 @@ public class TextureHolderMultilang : MonoBehaviour
 		strs_names = new Texture[names.Length];
 		int    scr_type = GameData.Instance.ScreenType;
 		string scr_path = null;
-		if (scr_type == (int)Constants.SCREEN_TYPE_SMALL) {
+		if (scr_type == Constants.SCREEN_TYPE_SMALL) {
 			scr_path = "Small";
-		} else if (scr_type == (int)Constants.SCREEN_TYPE_MEDIUM) {
+		} else if (scr_type == Constants.SCREEN_TYPE_MEDIUM) {
 			scr_path = "Medium";
-		} else if (scr_type == (int)Constants.SCREEN_TYPE_LARGE) {
+		} else if (scr_type == Constants.SCREEN_TYPE_LARGE) {
 			scr_path = "Large";
 		} else {
 			scr_path = "Huge";

@@ -128,7 +128,6 @@ public class mgAnalytics
 	    DateTime baselineDateTime =   new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 	    TimeSpan timeSpan         =   baseDateTime.Subtract(baselineDateTime);
 	
-	    long result = ((timeSpan.Days * 24 + timeSpan.Hours) * 60 + timeSpan.Minutes)* 60+ timeSpan.Seconds;
-	    return result;
+	    return ((timeSpan.Days * 24 + timeSpan.Hours) * 60 + timeSpan.Minutes)* 60+ timeSpan.Seconds;
 	}
 }

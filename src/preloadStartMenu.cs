@@ -136,7 +136,7 @@ public class preloadStartMenu : ManagedMonoBehavior
 				{
 					GameData.Instance.isRightAfterSplash = false;
 
-                    BaseCamera.LoadScreen((int)Constants.SCREEN_PACKAGE);
+                    BaseCamera.LoadScreen(Constants.SCREEN_PACKAGE);
                     enGameSFX.Instance.PlaySound(mgCharacterSounds.Effects_PressButton.name);
 				}
 				

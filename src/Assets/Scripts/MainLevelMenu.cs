@@ -32,11 +32,11 @@ public class MainLevelMenu: MonoBehaviour
     {
         anmCameraMove.ClearCurves();
 
-        Vector3 startPos = transform.position;
+        Vector3 cameraPos = transform.position;
 
-        AnimationCurve ax = AnimationCurve.Linear(0, startPos.x, time, targetX);
-        AnimationCurve ay = AnimationCurve.Linear(0, startPos.y, time, targetY);
-        AnimationCurve az = AnimationCurve.Linear(0, startPos.z, time, startPos.z);
+        AnimationCurve ax = AnimationCurve.Linear(0, cameraPos.x, time, targetX);
+        AnimationCurve ay = AnimationCurve.Linear(0, cameraPos.y, time, targetY);
+        AnimationCurve az = AnimationCurve.Linear(0, cameraPos.z, time, cameraPos.z);
 
         anmCameraMove.SetCurve(string.Empty, typeof(Transform), "localPosition.x", ax);
         anmCameraMove.SetCurve(string.Empty, typeof(Transform), "localPosition.y", ay);
@@ -53,8 +53,7 @@ public class MainLevelMenu: MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(new Vector3(GameData.Instance.input.InputPosition.x, 
                                                            GameData.Instance.input.InputPosition.y));
 		RaycastHit hit;
-        bool result = Physics.Raycast(ray, out hit);
-        GameData.Instance.inputRaycastResult = result;
+        GameData.Instance.inputRaycastResult = Physics.Raycast(ray, out hit);
         GameData.Instance.inputRaycastHit = hit;
 
         HandleScrolling();
@@ -84,8 +83,6 @@ public class MainLevelMenu: MonoBehaviour
                                                data.InputPosition.y, 
                                                0f);
 
-            Vector3 move = newScreenPos - screenPos;
-
             Vector3 worldShift = Camera.main.ScreenToWorldPoint(newScreenPos) - 
                                  Camera.main.ScreenToWorldPoint(screenPos);
 
@@ -94,8 +91,8 @@ public class MainLevelMenu: MonoBehaviour
             float clampedX = transform.position.x + worldShift.x;
             float clampedY = transform.position.y + worldShift.y;
 
-            clampedX = Mathf.Clamp(clampedX, -2.1f, 2.1f);
-            clampedY = Mathf.Clamp(clampedY, -27f, 4f);
+            clampedX = Mathf.Clamp(clampedX, Constants.BORDER_LEFT, Constants.BORDER_RIGHT);
+            clampedY = Mathf.Clamp(clampedY, Constants.BORDER_DOWN, Constants.BORDER_UP);
             
             moveDistanceQueue.Enqueue(worldShift.magnitude);
 
@@ -119,44 +116,44 @@ public class MainLevelMenu: MonoBehaviour
             float vectorMagnitudeX = Mathf.Abs(gestureVector.x);
             float vectorMagnitudeY = Mathf.Abs(gestureVector.y);
 
-            if (vectorMagnitudeX < 0.10f && vectorMagnitudeY < 0.10f)
+            if (vectorMagnitudeX < Constants.SCROLLING_THRESHOLD && vectorMagnitudeY < Constants.SCROLLING_THRESHOLD)
                 return;
 
             int dir = mgGeometryUtils.getEstimatedDirection(screenPos, startPos);
             
-            float sourceX = transform.position.x;
-            float sourceY = transform.position.y;
+            float targetX = transform.position.x;
+            float targetY = transform.position.y;
 
             float average = getQueueAverage();
 
             float distance = 0;
             float duration = 0;
 
-            if (dir == 8 || dir == 2)
+            if (dir == Constants.DIRECTION_UP || dir == Constants.DIRECTION_DOWN)
             {
                 distance = Mathf.Lerp(animationDistance[0], animationDistance[1], average);
                 duration = Mathf.Lerp(animationDuration[0], animationDuration[1], average);
 
-                if (dir == 8)
-                    sourceY += distance;
+                if (dir == Constants.DIRECTION_UP)
+                    targetY += distance;
                 else
-                    sourceY  -= distance;
+                    targetY  -= distance;
             }
-            else if (dir == 6 || dir == 4)
+            else if (dir == Constants.DIRECTION_RIGHT || dir == Constants.DIRECTION_LEFT)
             {
                 distance = Mathf.Lerp(animationDistance[0], animationDistance[1], average);
                 duration = Mathf.Lerp(animationDuration[0], animationDuration[1], average);
 
-                if (dir == 6)
-                    sourceX += distance;
+                if (dir == Constants.DIRECTION_RIGHT)
+                    targetX += distance;
                 else
-                    sourceX -= distance;
+                    targetX -= distance;
             }
 
-            sourceX = Mathf.Clamp(sourceX, -2.1f, 2.1f);
-            sourceY = Mathf.Clamp(sourceY, -27f, 4f);
+            targetX = Mathf.Clamp(targetX, Constants.BORDER_LEFT, Constants.BORDER_RIGHT);
+            targetY = Mathf.Clamp(targetY, Constants.BORDER_DOWN, Constants.BORDER_UP);
 
-            StartCameraMovementAnimation(duration, sourceX, sourceY);
+            StartCameraMovementAnimation(duration, targetX, targetY);
         }
     }
 

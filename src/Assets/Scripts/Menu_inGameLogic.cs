@@ -384,7 +384,7 @@ public class Menu_inGameLogic : MonoBehaviour
         {
             return;
         }
-        if (GameData.Instance.GameStatus != 1)
+        if (GameData.Instance.GameStatus != Constants.GAME_STATUS_PLAY)
         {
             return;
         }
@@ -406,7 +406,7 @@ public class Menu_inGameLogic : MonoBehaviour
                 if (GameData.Instance.mainScript.goScoreBoardInstance != null)
                 {
                     Destroy(GameData.Instance.mainScript.goScoreBoardInstance);
-                    GameData.Instance.GameStatus = 1;
+                    GameData.Instance.GameStatus = Constants.GAME_STATUS_PLAY;
                 }
                 ButtonLight(btn_undo, false);
             }

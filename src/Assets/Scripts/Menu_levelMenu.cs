@@ -7,7 +7,7 @@ public class Menu_levelMenu : MonoBehaviour
         GUITexture tempTexture = null;
 		int height = Screen.height;
 		int width = Screen.width;
-		if(GameData.Instance.ScreenType == 1)
+		if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"acorn").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 32, height - 32, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
@@ -22,7 +22,7 @@ public class Menu_levelMenu : MonoBehaviour
 			tempTexture = mgUnityUtils.FindChild(gameObject,"topBar_BG").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( 0, height - tempTexture.pixelInset.height, width, tempTexture.pixelInset.height);		
 		}
-		else if(GameData.Instance.ScreenType == 2)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"acorn").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 58, height - 55, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
@@ -38,7 +38,7 @@ public class Menu_levelMenu : MonoBehaviour
 			tempTexture = mgUnityUtils.FindChild(gameObject,"topBar_BG").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( 0, height - tempTexture.pixelInset.height, width, tempTexture.pixelInset.height);		
 		}
-		else if(GameData.Instance.ScreenType == 3)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"acorn").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 72, height - 68, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
@@ -54,7 +54,7 @@ public class Menu_levelMenu : MonoBehaviour
 			tempTexture = mgUnityUtils.FindChild(gameObject,"topBar_BG").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( 0, height - tempTexture.pixelInset.height, width, tempTexture.pixelInset.height);		
 		}
-		else if(GameData.Instance.ScreenType == 5)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_HUGE)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"acorn").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 115, height - 109, tempTexture.pixelInset.width, tempTexture.pixelInset.height);

@@ -22,7 +22,6 @@ public class Menu_levelMenuLogic : MonoBehaviour {
 	    dtPlayerScoreKey packageKey = new dtPlayerScoreKey(GameData.Instance.packageId, 0);
         dtPackageScore package = GameData.Instance.PlayerScore.packageScore[packageKey];
         int totalStars = package.totalStarsEarned;
-        int totalStarsAvaliable = package.totalStarsAvailable;
         int first = totalStars % 10;
         totalStars /= 10;
         int second = totalStars % 10;
@@ -88,13 +87,13 @@ public class Menu_levelMenuLogic : MonoBehaviour {
                 // Check if the user clicked the "Back" button
                 if (mgUnityUtils.CheckGUIButtonClicked(btn_back, GameData.Instance.input.InputPosition))
                 {
-                    if(BaseCamera.CurrentScreen == 2)
+                    if(BaseCamera.CurrentScreen == Constants.SCREEN_LEVEL)
                     {
-                        BaseCamera.LoadScreen(1);
+                        BaseCamera.LoadScreen(Constants.SCREEN_PACKAGE);
                     }
-                    else if(BaseCamera.CurrentScreen == 1)
+                    else if(BaseCamera.CurrentScreen == Constants.SCREEN_PACKAGE)
                     {
-                        BaseCamera.LoadScreen(0);
+                        BaseCamera.LoadScreen(Constants.SCREEN_START);
                     }
                     enGameSFX.Instance.PlaySound(mgCharacterSounds.Effects_PressButton.name);
                 }

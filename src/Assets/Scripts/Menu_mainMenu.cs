@@ -6,7 +6,7 @@ public class Menu_mainMenu : MonoBehaviour {
 		GUITexture tempTexture = null;
 		int height = Screen.height;
 		int width = Screen.width;
-		if(GameData.Instance.ScreenType == 1)
+		if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"BG_settings").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 52, 22, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
@@ -33,7 +33,7 @@ public class Menu_mainMenu : MonoBehaviour {
 			tempTexture = mgUnityUtils.FindChild(gameObject,"btn_twitter").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( 10, 92, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
 		}
-		else if(GameData.Instance.ScreenType == 2)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"BG_settings").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 93, 40, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
@@ -60,7 +60,7 @@ public class Menu_mainMenu : MonoBehaviour {
 			tempTexture = mgUnityUtils.FindChild(gameObject,"btn_twitter").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( 12, 120, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
 		}
-		else if(GameData.Instance.ScreenType == 3)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"BG_settings").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 128, 47, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
@@ -87,7 +87,7 @@ public class Menu_mainMenu : MonoBehaviour {
 			tempTexture = mgUnityUtils.FindChild(gameObject,"btn_twitter").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( 23, 140, tempTexture.pixelInset.width, tempTexture.pixelInset.height);
 		} 
-		else if(GameData.Instance.ScreenType == 5)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_HUGE)
 		{
 			tempTexture = mgUnityUtils.FindChild(gameObject,"BG_settings").GetComponent<GUITexture>();
 			tempTexture.pixelInset = new Rect( width - 200, 75, tempTexture.pixelInset.width, tempTexture.pixelInset.height);

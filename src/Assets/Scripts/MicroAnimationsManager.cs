@@ -69,29 +69,29 @@ public class MicroAnimationsManager : MonoBehaviour
 			yield return new WaitForSeconds(interval);
 			
 			// the kind of a piece drawn by lot
-			int a = -1;
+			int animIndex = -1;
 			if (runners.Count > 0)
 			{
 				IMicroAnimationRunner drawn = runners[Random.Range(0, runners.Count)];
 				for (int i = 0; i < animations.Length; i++)
 					if (drawn.CanRun(animations[i]))
-						a = i;
+						animIndex = i;
 			}
-			if (a < 0)
+			if (animIndex < 0)
 				continue;
 			blinking.Clear();
 			offsets.Clear();
 			foreach (IMicroAnimationRunner r in runners)
 			{
 				GameObject plane = r.GetPlane();
-				if (plane == null || !r.CanRun(animations[a]))
+				if (plane == null || !r.CanRun(animations[animIndex]))
 					continue;
 				Material m = plane.renderer.material;
 				blinking.Add(r);
 				offsets.Add(m.mainTextureOffset);
 				if (!r.IsNotificationOnly())
 					m.SetTextureOffset("_MainTex", new Vector2(0.25f, m.mainTextureOffset.y));
-				r.NotifyAnimation(a, 1);
+				r.NotifyAnimation(animIndex, 1);
 			}
 			
 			yield return new WaitForSeconds(blinkTime);
@@ -102,7 +102,7 @@ public class MicroAnimationsManager : MonoBehaviour
 					continue;
 				if (!blinking[i].IsNotificationOnly())
 					blinking[i].GetPlane().renderer.material.SetTextureOffset("_MainTex", offsets[i]);
-				blinking[i].NotifyAnimation(a, 2);
+				blinking[i].NotifyAnimation(animIndex, 2);
 			}
 		}
 	}

@@ -240,14 +240,14 @@ public class goHelp : MonoBehaviour
         {
             this.animatedEnding = true;
             //we never do both at the same time
-            if (this.matrix.helpEndingGameStatus == 2)
+            if (this.matrix.helpEndingGameStatus == Constants.GAME_STATUS_WIN)
             {
                 this.Help_win.animation["ANM_help_window_lose"].wrapMode = WrapMode.Once;
                 this.Help_win.animation.Play("ANM_help_window_lose");
             }
             else
             {
-                if (this.matrix.helpEndingGameStatus == 3)
+                if (this.matrix.helpEndingGameStatus == Constants.GAME_STATUS_LOST)
                 {
                     this.Help_lose.animation["ANM_help_window_lose"].wrapMode = WrapMode.Once;
                     this.Help_lose.animation.Play("ANM_help_window_lose");
@@ -349,7 +349,7 @@ public class goHelp : MonoBehaviour
 
             // Check if the Help Window menu is been touched
 
-            if (GameData.Instance.inputRaycastResult && this.Help_button_close.gameObject == GameData.Instance.inputRaycastHit.transform.gameObject)
+            if (GameData.Instance.inputRaycastResult && this.Help_button_close == GameData.Instance.inputRaycastHit.transform.gameObject)
             {
                 GameData.Instance.HelpAutoWindows.ApproveWindow(this.sequence.windows[this.sequenceId]);
 
@@ -364,7 +364,7 @@ public class goHelp : MonoBehaviour
                 this.Hide();
                 this.Dispose();
             }
-            else if (GameData.Instance.inputRaycastResult && this.Help_button_ok.gameObject == GameData.Instance.inputRaycastHit.transform.gameObject)
+            else if (GameData.Instance.inputRaycastResult && this.Help_button_ok == GameData.Instance.inputRaycastHit.transform.gameObject)
             {
                 GameData.Instance.HelpAutoWindows.ApproveWindow(this.sequence.windows[this.sequenceId]);
 
@@ -391,7 +391,7 @@ public class goHelp : MonoBehaviour
 
 
             }
-            else if (GameData.Instance.inputRaycastResult && this.Help_button_restart.gameObject == GameData.Instance.inputRaycastHit.transform.gameObject)
+            else if (GameData.Instance.inputRaycastResult && this.Help_button_restart == GameData.Instance.inputRaycastHit.transform.gameObject)
             {
                 this.isRestart = true;
                 this.Hide();

@@ -8,27 +8,27 @@ public class mgGeometryUtils
 		{
             if(dir <= UnityEngine.Mathf.PI/4 )
             {
-                return 4;
+                return Constants.DIRECTION_LEFT;
             }
 
             if (dir > UnityEngine.Mathf.PI / 4 && dir < 3 * UnityEngine.Mathf.PI / 4)
             {
-                return 2;
+                return Constants.DIRECTION_DOWN;
             }
 
-            return 6;
+            return Constants.DIRECTION_RIGHT;
 		}
 
         if (dir >= -UnityEngine.Mathf.PI / 4)
         {
-            return 4;
+            return Constants.DIRECTION_LEFT;
         }
 
         if (dir < -UnityEngine.Mathf.PI / 4 && dir > -3* UnityEngine.Mathf.PI / 4)
         {
-            return 8;
+            return Constants.DIRECTION_UP;
         }
 
-        return 6;
+        return Constants.DIRECTION_RIGHT;
     }
 }

@@ -13,9 +13,8 @@ public class mgHelpAutoWindows
     {
         int[] approvedWindows = getListOfApprovedWindows();
         int[] packageSequenceWindow = getListOfPackageSequenceWindow();
-        int[] helpSequence = BuildTutorialWindowSequence(approvedWindows, packageSequenceWindow);
 
-        return helpSequence;
+        return BuildTutorialWindowSequence(approvedWindows, packageSequenceWindow);
     }
 
     private int[] BuildTutorialWindowSequence(int[] approvedWindows, int[] packageSequenceWindow)

@@ -35,7 +35,7 @@ public class mgLoadGame
 
         // animation initializations
         GameDataInstance.flagAnimateLevelLoad = true;
-        GameDataInstance.LevelFailedType = 0;
+        GameDataInstance.LevelFailedType = Constants.LEVEL_FAILED_NONE;
         GameDataInstance.flagAnimateLevelEnd = false;
         GameDataInstance.isImprovedScore = false;
     }
