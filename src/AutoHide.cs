@@ -17,7 +17,7 @@ public class AutoHide : MonoBehaviour
 	public void Hide()
 	{
 		((Renderer)this.gameObject.GetComponentInChildren(typeof(MeshRenderer))).enabled = false;
-		if (GameData.Instance.GameStatus == 3) {
+		if (GameData.Instance.GameStatus == Constants.GAME_STATUS_LOST) {
 			preloadGame.Instance.ShowScoreBoard();
 		}
 	}

@@ -277,12 +277,12 @@ public class Menu_levelCompleteLogic : MonoBehaviour {
 				enGameSFX.Instance.PlaySound( mgCharacterSounds.Effects_PressButton.name );
 	            
                 // get next score package
-                if (GameData.Instance.packageId < 4) {
+                if (GameData.Instance.packageId < Constants.NUM_OF_PACKAGES) {
                     nextScorePack = GameData.Instance.PlayerScore.GetPackage(GameData.Instance.packageId + 1);	
                 }
 				
                 if (curScorePack.IsWaitingAnimationLevelMenu()) {
-                    BaseCamera.LoadScreen(2);
+                    BaseCamera.LoadScreen(Constants.SCREEN_LEVEL);
                 }
                 else
                 { 
@@ -296,18 +296,18 @@ public class Menu_levelCompleteLogic : MonoBehaviour {
 					{	GameData.Instance.levelId += 1;
 						BaseCamera.LoadScreen(3);					
 					}
-					else if (GameData.Instance.levelId < maxNumberOfLevels && curScorePack.getPageStatusByLevelId(GameData.Instance.packageId, GameData.Instance.levelId + 1) == 2)
+					else if (GameData.Instance.levelId < maxNumberOfLevels && curScorePack.getPageStatusByLevelId(GameData.Instance.packageId, GameData.Instance.levelId + 1) == Constants.PAGE_STATUS_OPENED)
 					{	GameData.Instance.levelId += 1;
-						BaseCamera.LoadScreen(3);
+						BaseCamera.LoadScreen(Constants.SCREEN_GAME);
 					} else {
-						BaseCamera.LoadScreen(2);
+						BaseCamera.LoadScreen(Constants.SCREEN_LEVEL);
 					}
                 }
             } else if (mgUnityUtils.CheckGUIButtonClicked(btn_tryAgain, GameData.Instance.input.InputPosition)){
-                BaseCamera.LoadScreen(3);
+                BaseCamera.LoadScreen(Constants.SCREEN_GAME);
 				enGameSFX.Instance.PlaySound( mgCharacterSounds.Effects_PressButton.name );
             } else if (mgUnityUtils.CheckGUIButtonClicked(btn_levelMenu, GameData.Instance.input.InputPosition)){
-                BaseCamera.LoadScreen(2);
+                BaseCamera.LoadScreen(Constants.SCREEN_LEVEL);
 				enGameSFX.Instance.PlaySound( mgCharacterSounds.Effects_PressButton.name );
 			}else {
                 ButtonLight(btn_next, false);

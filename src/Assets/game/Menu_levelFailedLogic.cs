@@ -26,28 +26,28 @@ public class Menu_levelFailedLogic : MonoBehaviour {
         go.guiTexture.texture = null;
     
         string animationName = null;
-        if (GameData.Instance.LevelFailedType == 8) {
+        if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_SQUIRREL_IN_SWAMP) {
             animationName = "Squirrel_Swamp";
             opponentType = 'M';
-        } else if (GameData.Instance.LevelFailedType == 3) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_HOG_KILL_SQUIRREL) {
             animationName = "WinHogAttack";
             opponentType = 'H';
-        } else if (GameData.Instance.LevelFailedType == 1) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_HOG_EAT_ACORN) {
             animationName = "WinHogEat";
             opponentType = 'H';
-        } else if (GameData.Instance.LevelFailedType == 2) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_MOUSE_EAT_ACORN) {
             animationName = "WinMouseEat";
             opponentType = 's';
-        } else if (GameData.Instance.LevelFailedType == 4) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_ALLIGATOR_KILL_SQUIRREL) {
             animationName = "WinAlligatorAttack";
             opponentType = 'G';
-        } else if (GameData.Instance.LevelFailedType == 5) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_WOLF_KILL_SQUIRREL) {
             animationName = "WinWolfAttack";
             opponentType = 'W';
-        } else if (GameData.Instance.LevelFailedType == 6) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_SNAKE_KILL_SQUIRREL) {
             animationName = "WinSnakeAttack";
             opponentType = 'K';
-        } else if (GameData.Instance.LevelFailedType == 7) {
+        } else if (GameData.Instance.LevelFailedType == Constants.LEVEL_FAILED_PORCUPINE_KILL_SQUIRREL) {
             animationName = "WinPorcupineAttack";
             opponentType = 'P';
         }
@@ -101,10 +101,10 @@ public class Menu_levelFailedLogic : MonoBehaviour {
         }
         if (GameData.Instance.input.InputTouchPhase == TouchPhase.Ended) {
             if (mgUnityUtils.CheckGUIButtonClicked(btn_levelMenu, GameData.Instance.input.InputPosition)){
-                BaseCamera.LoadScreen(2);
+                BaseCamera.LoadScreen(Constants.SCREEN_LEVEL);
 	            enGameSFX.Instance.PlaySound( mgCharacterSounds.Effects_PressButton.name );
             } else if (mgUnityUtils.CheckGUIButtonClicked(btn_restart, GameData.Instance.input.InputPosition)){
-                BaseCamera.LoadScreen(3);
+                BaseCamera.LoadScreen(Constants.SCREEN_GAME);
 	            enGameSFX.Instance.PlaySound( mgCharacterSounds.Effects_PressButton.name );
             } else if (mgUnityUtils.CheckGUIButtonClicked(btn_undo, GameData.Instance.input.InputPosition)){
                 // perform from HistoryStack.Undo(), but without saving points / animations etc.
@@ -116,7 +116,7 @@ public class Menu_levelFailedLogic : MonoBehaviour {
                 preloadGame.Instance.gameBoardScript.Clear();
                 preloadGame.Instance.gameBoardScript.BG_levelMenuComplete.SetActive(false);
                 Destroy(gameObject);
-                GameData.Instance.GameStatus = 1;       
+                GameData.Instance.GameStatus = Constants.GAME_STATUS_PLAY;       
                 enGameMusic.Instance.PlayAmbient();
                 GameData.Instance.ResetCamera();     
                 GameData.Instance.flagAnimateLevelLoad = true;

@@ -28,7 +28,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 	
 	public Texture TextHard;
 	
-	Menu_packageSelect script;
+	Menu_packageSelect packageSelect;
 	
 	int idCenter = 0;
 	int idPrev = 0;
@@ -142,7 +142,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 			// narrange the position of pages
 			levelsPages[i].transform.localPosition = new Vector3(i * WorldSize.x - idCenter * WorldSize.x, 0f, 0f);
 			
-			int lockStatus = (int)Constants.PAGE_STATUS_OPENED;
+			int lockStatus = Constants.PAGE_STATUS_OPENED;
 			
 			if (i == 1)
 			{
@@ -159,11 +159,11 @@ public class goMap : MonoBehaviour, IPackageSelect
 				
 				if (GameData.Instance.GodMode)
 				{
-					lockStatus = (int)Constants.PAGE_STATUS_OPENED;
+					lockStatus = Constants.PAGE_STATUS_OPENED;
 				}
 				
-				if (lockStatus == (int)Constants.PAGE_STATUS_ANIMATING)
-					lockStatus = (int)Constants.PAGE_STATUS_LOCKED;
+				if (lockStatus == Constants.PAGE_STATUS_ANIMATING)
+					lockStatus = Constants.PAGE_STATUS_LOCKED;
 				
 				SetLockDisplayStatus(levelsPages[i], lockStatus);
 			}
@@ -188,7 +188,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 			{
 				int lockStatus = package.PageLockStatus[i];
 
-				if (lockStatus == (int)Constants.PAGE_STATUS_ANIMATING)
+				if (lockStatus == Constants.PAGE_STATUS_ANIMATING)
 				{
 					isAnimating = true;
 					AnimateUnlock(i - 1, i);
@@ -198,11 +198,11 @@ public class goMap : MonoBehaviour, IPackageSelect
 		}
 
 		
-		script = GetComponent<Menu_packageSelect>();
+		packageSelect = GetComponent<Menu_packageSelect>();
 
 
-		script.Init(idCenter, this, levelsPages, lockedObjects);
-		script.InitParams(0.5f, 0.7f);
+		packageSelect.Init(idCenter, this, levelsPages, lockedObjects);
+		packageSelect.InitParams(0.5f, 0.7f);
 		
 		RefreshMiniMaps();
 		
@@ -211,11 +211,11 @@ public class goMap : MonoBehaviour, IPackageSelect
 	
 	public void AnimateUnlock(int idCenterStart, int idUnlocked)
 	{
-		if (BaseCamera.PreviousScreen == 3)
+		if (BaseCamera.PreviousScreen == Constants.SCREEN_GAME)
 		{
 			PxLogger.Log("*** ANIMATE UNLOCK / GAME : " + idCenterStart + "->" + idUnlocked + " ***");
 		}
-		else if (BaseCamera.PreviousScreen == 1)
+		else if (BaseCamera.PreviousScreen == Constants.SCREEN_PACKAGE)
 		{
 			PxLogger.Log("*** ANIMATE UNLOCK / PACKAGE MENU : " + idCenterStart + "->" + idUnlocked + " ***");
 		}
@@ -224,7 +224,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 		packageScore.UpdatePageLockStatus(idUnlocked, Constants.PAGE_STATUS_OPENED);
 		
 		ClearDisplayFlags(levelsMarks[idUnlocked]);
-		SetLevelsDrawingStatus(levelsMarks[idUnlocked], (int)Constants.PAGE_STATUS_OPENED);
+		SetLevelsDrawingStatus(levelsMarks[idUnlocked], Constants.PAGE_STATUS_OPENED);
 		RedrawLevels(levelsMarks[idUnlocked]);
 		
 		
@@ -244,7 +244,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 	{
 		yield return new WaitForSeconds(0.5f);
 		
-		script.MoveRight(-1 * WorldSize.x);
+		packageSelect.MoveRight(-1 * WorldSize.x);
 	}
 	
 	
@@ -305,7 +305,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 		bool displayFlag = false;
 		Color color = Color.white;
 		
-		if (lockStatus == 0)
+		if (lockStatus == Constants.PAGE_STATUS_LOCKED)
 		{
 			displayFlag = true;
 			color = new Color(1,1,1,1);
@@ -363,7 +363,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 
 
 			marks[i].stars = 0;
-			marks[i].isLocked = (lockStatus == (int)Constants.PAGE_STATUS_LOCKED) ? true : false;
+			marks[i].isLocked = (lockStatus == Constants.PAGE_STATUS_LOCKED) ? true : false;
 
 			if (GameData.Instance.PlayerScore.score.ContainsKey(key))
 			{
@@ -412,18 +412,18 @@ public class goMap : MonoBehaviour, IPackageSelect
 			int row = i / 6;
 			int col = i % 6;
 			
-			goLevelMark script = marks[i].GetComponent<goLevelMark>();
+			goLevelMark mark = marks[i].GetComponent<goLevelMark>();
 		
 			if (pageNum <= 1)
 			{
-				script.LevelId = i + 1;
+				mark.LevelId = i + 1;
 			}
 			else
 			{
-				script.LevelId = levels_division[pageNum-1] * (pageNum-1) + i + 1;
+				mark.LevelId = levels_division[pageNum-1] * (pageNum-1) + i + 1;
 			}
 			// level label
-			script.LevelLabel = script.LevelId;
+			mark.LevelLabel = mark.LevelId;
 			
 			
 			
@@ -485,11 +485,11 @@ public class goMap : MonoBehaviour, IPackageSelect
 			}
 			else if (ArrowLeft == GameData.Instance.inputRaycastHit.collider.gameObject && ArrowLeft.renderer.enabled)
 			{	
-				script.MoveLeft(WorldSize.x);
+				packageSelect.MoveLeft(WorldSize.x);
 			}
 			else if (ArrowRight == GameData.Instance.inputRaycastHit.collider.gameObject && ArrowRight.renderer.enabled)
 			{
-				script.MoveRight(-1 * WorldSize.x);
+				packageSelect.MoveRight(-1 * WorldSize.x);
 			}
 		}
 		else if (GameData.Instance.input != null && GameData.Instance.input.InputTouchPhase == TouchPhase.Ended)

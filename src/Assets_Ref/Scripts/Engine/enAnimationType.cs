@@ -31,65 +31,65 @@ public struct enAnimationType
 	public string Name
 	{
 		get{
-			if(this.behavior == 2)
+			if(this.behavior == Constants.BEHAVIOR_DOWN)
         	{
         		return "ANIM_Roll_down";
         	}
-        	if(this.behavior == 8)
+        	if(this.behavior == Constants.BEHAVIOR_UP)
         	{
         		return "ANIM_Roll_up";
         	}
-        	if(this.behavior == 4)
+        	if(this.behavior == Constants.BEHAVIOR_LEFT)
         	{
         		return "ANIM_Roll_left";
         	}
-        	if(this.behavior == 6)
+        	if(this.behavior == Constants.BEHAVIOR_RIGHT)
         	{
         		return "ANIM_Roll_right";
         	}
-			if(this.behavior == 10)
+			if(this.behavior == Constants.BEHAVIOR_STOP)
         	{
 				return "ANIM_stop";
         	}
         	
-        	if(this.behavior == 11)
+        	if(this.behavior == Constants.BEHAVIOR_WIN)
         	{
         		if(this.unitType == 'S')
         		{
         			return "ANIM_sqirrel_win";
             	}
-        		if((this.unitType == 'A') && (this.direction == 2))
+        		if((this.unitType == 'A') && (this.direction == Constants.DIRECTION_DOWN))
         		{
         			return "ANIM_acorn_won_down";
             	}
-        		if((this.unitType == 'A') && (this.direction == 8))
+        		if((this.unitType == 'A') && (this.direction == Constants.DIRECTION_UP))
         		{
         			return "ANIM_acorn_won_up";
             	}
-        		if((this.unitType == 'A') && (this.direction == 4))
+        		if((this.unitType == 'A') && (this.direction == Constants.DIRECTION_LEFT))
         		{
         			return "ANIM_acorn_won_left";
             	}
-        		if((this.unitType == 'A') && (this.direction == 6))
+        		if((this.unitType == 'A') && (this.direction == Constants.DIRECTION_RIGHT))
         		{
         			return "ANIM_acorn_won_right";
             	}
         	}
-        	if(this.behavior == 14)
+        	if(this.behavior == Constants.BEHAVIOR_ATTACK)
         	{
-        		if((this.unitType == 'H') && (this.direction == 2))
+        		if((this.unitType == 'H') && (this.direction == Constants.DIRECTION_DOWN))
         		{
         			return "ANIM_hog_attack_down";
             	}
-        		if((this.unitType == 'H') && (this.direction == 8))
+        		if((this.unitType == 'H') && (this.direction == Constants.DIRECTION_UP))
         		{
         			return "ANIM_hog_attack_up";
             	}
-        		if((this.unitType == 'H') && (this.direction == 4))
+        		if((this.unitType == 'H') && (this.direction == Constants.DIRECTION_LEFT))
         		{
         			return "ANIM_hog_attack_left";
             	}
-        		if((this.unitType == 'H') && (this.direction == 6))
+        		if((this.unitType == 'H') && (this.direction == Constants.DIRECTION_RIGHT))
         		{
         			return "ANIM_hog_attack_right";
             	}
@@ -113,19 +113,19 @@ public struct enAnimationType
 	        	{
 	        		return "ANIM_crocodile_swamp_attack";
 	            }
-        		if((this.unitType == 'P') && (this.direction == 2))
+        		if((this.unitType == 'P') && (this.direction == Constants.DIRECTION_DOWN))
         		{
         			return "ANIM_porcupine_hit_down";
             	}
-        		if((this.unitType == 'P') && (this.direction == 8))
+        		if((this.unitType == 'P') && (this.direction == Constants.DIRECTION_UP))
         		{
         			return "ANIM_porcupine_hit_up";
             	}
-        		if((this.unitType == 'P') && (this.direction == 4))
+        		if((this.unitType == 'P') && (this.direction == Constants.DIRECTION_LEFT))
         		{
         			return "ANIM_porcupine_hit_left";
             	}
-        		if((this.unitType == 'P') && (this.direction == 6))
+        		if((this.unitType == 'P') && (this.direction == Constants.DIRECTION_RIGHT))
         		{
         			return "ANIM_porcupine_hit_right";
             	}
@@ -134,44 +134,44 @@ public struct enAnimationType
 	        		return "ANIM_snake_attack";
 	            }
         	}
-			if(this.behavior == 21)
+			if(this.behavior == Constants.BEHAVIOR_DELAY)
         	{
         		if(this.unitType == 'S')
         		{
         			return "ANIM_squirrel_swamp_delay";
             	}
         	}
-        	if(this.behavior == 19)
+        	if(this.behavior == Constants.BEHAVIOR_ROLL_KILL)
         	{
-        		if((this.unitType == 's') && (this.direction == 2))
+        		if((this.unitType == 's') && (this.direction == Constants.DIRECTION_DOWN))
         		{
         			return "ANIM_mouse_hit_porcupine_down_die";
             	}
-        		if((this.unitType == 's') && (this.direction == 8))
+        		if((this.unitType == 's') && (this.direction == Constants.DIRECTION_UP))
         		{
         			return "ANIM_mouse_hit_porcupine_up_die";
             	}
-        		if((this.unitType == 's') && (this.direction == 4))
+        		if((this.unitType == 's') && (this.direction == Constants.DIRECTION_LEFT))
         		{
         			return "ANIM_mouse_hit_porcupine_left_die";
             	}
-        		if((this.unitType == 's') && (this.direction == 6))
+        		if((this.unitType == 's') && (this.direction == Constants.DIRECTION_RIGHT))
         		{
         			return "ANIM_mouse_hit_porcupine_right_die";
             	}
-        		if((this.unitType == 'S') && (this.direction == 2))
+        		if((this.unitType == 'S') && (this.direction == Constants.DIRECTION_DOWN))
         		{
         			return "ANIM_squirrel_hit_porcupine_down_die";
             	}
-        		if((this.unitType == 'S') && (this.direction == 8))
+        		if((this.unitType == 'S') && (this.direction == Constants.DIRECTION_UP))
         		{
         			return "ANIM_squirrel_hit_porcupine_up_die";
             	}
-        		if((this.unitType == 'S') && (this.direction == 4))
+        		if((this.unitType == 'S') && (this.direction == Constants.DIRECTION_LEFT))
         		{
         			return "ANIM_squirrel_hit_porcupine_left_die";
             	}
-        		if((this.unitType == 'S') && (this.direction == 6))
+        		if((this.unitType == 'S') && (this.direction == Constants.DIRECTION_RIGHT))
         		{
         			return "ANIM_squirrel_hit_porcupine_right_die";
             	}
@@ -179,31 +179,31 @@ public struct enAnimationType
 	        	{
 	        		return "ANIM_porcupine_hit";
 	            }
-				if((this.unitType == 'K') && (this.direction == 2))
+				if((this.unitType == 'K') && (this.direction == Constants.DIRECTION_DOWN))
 	        	{
 	        		return "ANIM_snake_hit_porcupine_down_die";
 	            }
-				if((this.unitType == 'K') && (this.direction == 8))
+				if((this.unitType == 'K') && (this.direction == Constants.DIRECTION_UP))
 	        	{
 	        		return "ANIM_snake_hit_porcupine_up_die";
 	            }
-				if((this.unitType == 'K') && (this.direction == 4))
+				if((this.unitType == 'K') && (this.direction == Constants.DIRECTION_LEFT))
 	        	{
 	        		return "ANIM_snake_hit_porcupine_left_die";
 	            }
-				if((this.unitType == 'K') && (this.direction == 6))
+				if((this.unitType == 'K') && (this.direction == Constants.DIRECTION_RIGHT))
 	        	{
 	        		return "ANIM_snake_hit_porcupine_right_die";
 	            }
         	}
-        	if(this.behavior == 13)
+        	if(this.behavior == Constants.BEHAVIOR_SAD)
         	{
         		if(this.unitType == 'S')
         		{
         			return "ANIM_sqirrel_sad";
             	}
         	}
-			if(this.behavior == 12)
+			if(this.behavior == Constants.BEHAVIOR_EAT)
         	{
         		if(this.unitType == 's')
         		{
@@ -218,7 +218,7 @@ public struct enAnimationType
         			return "ANIM_sqirrel_eat";
             	}
         	}
-			if(this.behavior == 20)
+			if(this.behavior == Constants.BEHAVIOR_ROLL_DIE)
         	{
         		if(this.unitType == 'K')
         		{
@@ -233,7 +233,7 @@ public struct enAnimationType
 	        		return "ANIM_mouse_hit_porcupine_die";
 				}
         	}
-        	if(this.behavior == 7)
+        	if(this.behavior == Constants.BEHAVIOR_DIE)
         	{
 	        	if((this.unitType == 'S') && (!this.isStuck))
         		{
@@ -284,7 +284,7 @@ public struct enAnimationType
 	        		return "ANIM_snake_full_die";
 	            }
         	}
-        	if(this.behavior == 15)
+        	if(this.behavior == Constants.BEHAVIOR_TRAPPED)
         	{
         		if(this.unitType == 'B')
         		{
@@ -299,16 +299,16 @@ public struct enAnimationType
         			return "ANIM_wolf_trap_die";
             	}
         	}
-			if(this.behavior == 17)
+			if(this.behavior == Constants.BEHAVIOR_SWAMP)
         	{
         		return "ANIM_swamp_splash";
 			}
-			if(this.behavior == 18)
+			if(this.behavior == Constants.BEHAVIOR_SWAMP_DURING_ROLL)
         	{
         		return "ANIM_swamp_splash_no_events";
 			}
  
-        	if(this.behavior == 16)
+        	if(this.behavior == Constants.BEHAVIOR_CAMERA)
         	{
         		if(this.row == 1)
         			return "Camera_zoomIn_H1";
@@ -347,11 +347,11 @@ public struct enAnimationType
 	public int ObjectLevel
 	{
 		get{
-        	if((this.behavior == 2) || (this.behavior == 8) || (this.behavior == 4) || (this.behavior == 6) || (this.behavior == 10))
-        		return 1;
-			if((this.behavior == 17) || (this.behavior == 18))
-        		return 3;
-			return 2;
+        	if((this.behavior == Constants.BEHAVIOR_DOWN) || (this.behavior == Constants.BEHAVIOR_UP) || (this.behavior == Constants.BEHAVIOR_LEFT) || (this.behavior == Constants.BEHAVIOR_RIGHT) || (this.behavior == Constants.BEHAVIOR_STOP))
+        		return Constants.OBJECT_LEVEL_PLANE;
+			if((this.behavior == Constants.BEHAVIOR_SWAMP) || (this.behavior == Constants.BEHAVIOR_SWAMP_DURING_ROLL))
+        		return Constants.OBJECT_LEVEL_CHARACTER_SUB_PLANE;
+			return Constants.OBJECT_LEVEL_CHARACTER_PLANE;
 		}
 	}
 

@@ -14,8 +14,8 @@ public class enBoardMatrix : enBaseEntity
     
     public enBoardMatrix()
     {
-    	SortedBoardObjects = new List<enBoardObject>(48);
-    	BoardObstacles = new List<enBoardObject>(48);
+    	SortedBoardObjects = new List<enBoardObject>(Constants.MAX_GAME_UNITS);
+    	BoardObstacles = new List<enBoardObject>(Constants.MAX_GAME_UNITS);
     }
     
     public static enBoardObject [][] EmptyObjects = new enBoardObject[][] 
@@ -132,7 +132,7 @@ public class enBoardMatrix : enBaseEntity
         {
     		for(int j=0; j<BoardObjects[i].Length; j++)
         	{
-        		BoardObjects [i][j] = BoardObjects[i][j] = EmptyObjects[i][j];
+        		BoardObjects [i][j] = EmptyObjects[i][j];
 			}
 		}
     }

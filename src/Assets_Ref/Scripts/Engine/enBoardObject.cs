@@ -62,14 +62,14 @@ public class enBoardObject : enBaseEntity, IComparable<enBoardObject>
     	if(s.CompareTo("------") != 0)
     	{
     		string[] elems = s.Split('_');
-    		string c1 = elems[0];
-			string c2 = elems[1];
+    		string typeCode = elems[0];
+			string textureCode = elems[1];
 			
-    		char t = fetchType(c1);
+    		char t = fetchType(typeCode);
     		
     		Type = t;
-    		TypeTexture = c2[0];
-    		TypeTextureOffset = int.Parse(c2[1].ToString());
+    		TypeTexture = textureCode[0];
+    		TypeTextureOffset = int.Parse(textureCode[1].ToString());
     		MaxMovements = 1;
     	}
     	else
@@ -85,20 +85,20 @@ public class enBoardObject : enBaseEntity, IComparable<enBoardObject>
 	{
 		switch(Type)
 		{
-			case 'a': FoodChainOrder = 1; break;
-			case 'A': FoodChainOrder = 2; break;
-			case 'B': FoodChainOrder = 7; break;
-			case 'G': FoodChainOrder = 9; break;
-			case 'M': FoodChainOrder = -2; break;
-			case 'H': FoodChainOrder = 5; break;
-			case 'S': FoodChainOrder = 4; break;
-			case 's': FoodChainOrder = 3; break;
-			case 'W': FoodChainOrder = 6; break;
-			case 'T': FoodChainOrder = 8; break;
-			case '^': FoodChainOrder = 0; break;
-			case '*': FoodChainOrder = -1; break;
-			case 'P': FoodChainOrder = 11; break;
-			case 'K': FoodChainOrder = 10; break;
+			case 'a': FoodChainOrder = Constants.FOODCHAIN_ACORN; break;
+			case 'A': FoodChainOrder = Constants.FOODCHAIN_GOLDEN_ACORN; break;
+			case 'B': FoodChainOrder = Constants.FOODCHAIN_BEAR; break;
+			case 'G': FoodChainOrder = Constants.FOODCHAIN_ALLIGATOR; break;
+			case 'M': FoodChainOrder = Constants.FOODCHAIN_SWAMP; break;
+			case 'H': FoodChainOrder = Constants.FOODCHAIN_HOG; break;
+			case 'S': FoodChainOrder = Constants.FOODCHAIN_SQUIRREL; break;
+			case 's': FoodChainOrder = Constants.FOODCHAIN_SQUIRRELEVIL; break;
+			case 'W': FoodChainOrder = Constants.FOODCHAIN_WOLF; break;
+			case 'T': FoodChainOrder = Constants.FOODCHAIN_TRAP; break;
+			case '^': FoodChainOrder = Constants.FOODCHAIN_TREE; break;
+			case '*': FoodChainOrder = Constants.FOODCHAIN_ROCK; break;
+			case 'P': FoodChainOrder = Constants.FOODCHAIN_PORCUPINE; break;
+			case 'K': FoodChainOrder = Constants.FOODCHAIN_SNAKE; break;
 		}
 	}
 
@@ -293,13 +293,13 @@ public class enBoardObject : enBaseEntity, IComparable<enBoardObject>
 		if(s.CompareTo("------") != 0)
     	{
     		string[] elems = s.Split('_');
-    		string c1 = elems[0];
-			string c2 = elems[1];
+    		string typeCode = elems[0];
+			string textureCode = elems[1];
 			
-    		res = new enBoardObject(fetchType(c1));
+    		res = new enBoardObject(fetchType(typeCode));
     		
-    		res.TypeTexture = c2[0];
-    		res.TypeTextureOffset = int.Parse(c2[1].ToString());
+    		res.TypeTexture = textureCode[0];
+    		res.TypeTextureOffset = int.Parse(textureCode[1].ToString());
     		res.MaxMovements = 1;
     	}
     	else

@@ -12,12 +12,12 @@ public class enMatrixHistory
 
     public enMatrixHistory()
     {
-    	HistoryBoardObjects = new List<enMatrixHistoryItem>[50];
+    	HistoryBoardObjects = new List<enMatrixHistoryItem>[Constants.MAX_HISTORY_CAPACITY];
     	
-    	for(int i=0; i<50; i++)
+    	for(int i=0; i<Constants.MAX_HISTORY_CAPACITY; i++)
     	{
-    		HistoryBoardObjects[i] = new List<enMatrixHistoryItem>(48);
-			for(int j=0; j<48; j++)
+    		HistoryBoardObjects[i] = new List<enMatrixHistoryItem>(Constants.MAX_GAME_UNITS);
+			for(int j=0; j<Constants.MAX_GAME_UNITS; j++)
     		{
     			enMatrixHistoryItem itm = new enMatrixHistoryItem();
     			itm.Clear();
@@ -30,7 +30,7 @@ public class enMatrixHistory
     {
     	for(int i=0; i<HistoryBoardObjects.Length; i++)
     	{
-    		for(int j=0; j<48; j++)
+    		for(int j=0; j<Constants.MAX_GAME_UNITS; j++)
     		{
 				this.HistoryBoardObjects[i][j].Clear();
 			}
@@ -49,12 +49,12 @@ public class enMatrixHistory
 		{
 			GameData.Instance.NumOfMoves = 0;
 		}
-    	int ix = (this.ixBegin + this.Count) % 50;
+    	int ix = (this.ixBegin + this.Count) % Constants.MAX_HISTORY_CAPACITY;
 
-        if (this.Count < 50)
+        if (this.Count < Constants.MAX_HISTORY_CAPACITY)
             this.Count++;
         else
-            this.ixBegin = (this.ixBegin + 1) % 50;
+            this.ixBegin = (this.ixBegin + 1) % Constants.MAX_HISTORY_CAPACITY;
 
 
         for (int i = 0; i < GameData.Instance.Matrix.SortedBoardObjects.Count; i++)
@@ -77,7 +77,7 @@ public class enMatrixHistory
         if (Count > 1)
             Count--;
 
-        int ix = (this.ixBegin + this.Count - 1) % 50;
+        int ix = (this.ixBegin + this.Count - 1) % Constants.MAX_HISTORY_CAPACITY;
         GameData.Instance.NumOfMoves--;
         if(GameData.Instance.NumOfMoves < 0)
         	GameData.Instance.NumOfMoves = 0;
@@ -151,7 +151,7 @@ public class enMatrixHistory
     	string str = "";
     	for(int i=0; i<Count; i++)
     	{
-    		int slot = (ixBegin+i)%50;
+    		int slot = (ixBegin+i)%Constants.MAX_HISTORY_CAPACITY;
     		str += "**"+slot+"**,";
     		for(int j=0; j<HistoryBoardObjects[slot].Count; j++)
     		{

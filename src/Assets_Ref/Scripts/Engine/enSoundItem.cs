@@ -1,8 +1,8 @@
 public class enSoundItem
 {
 	public string name = "";
-	public ulong delay = (ulong)0;
-	public float time = (float)0;
+	public ulong delay = 0;
+	public float time = 0;
 	public float volume = 1f;	
 
 	public enSoundItem(string n)

@@ -11,7 +11,7 @@ public class repHelpWindows
                 new enBoardObject[] { "MSE_A1", "------" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'K' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 2)
         {
@@ -21,7 +21,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'H', 'K' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 3)
         {
@@ -31,7 +31,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"SNK_A1" ,"------" }
             };
             matrix.helpTypes = new char[] { 'P' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 4)
         {
@@ -40,7 +40,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" },
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
             };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 5)
         {
@@ -50,7 +50,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'M' };
-            matrix.helpEndingGameStatus = 3;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_LOST;
         }
         if (window == 6)
         {
@@ -60,7 +60,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'M', 'H' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 7)
         {
@@ -70,7 +70,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "HOG_A1" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'G' };
-            matrix.helpEndingGameStatus = 3;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_LOST;
         }
         if (window == 8)
         {
@@ -80,7 +80,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'G' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 9)
         {
@@ -90,7 +90,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "HOG_A1" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'W' };
-            matrix.helpEndingGameStatus = 3;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_LOST;
         }
         if (window == 10)
         {
@@ -100,7 +100,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"SQR_A1" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'B' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 11)
         {
@@ -110,7 +110,7 @@ public class repHelpWindows
                 new enBoardObject[] { "TPP_A1", "------" ,"------" ,"------" ,"TPP_A1" }
             };
             matrix.helpTypes = new char[] { 'T' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 12)
         {
@@ -120,7 +120,7 @@ public class repHelpWindows
                 new enBoardObject[] { "TPP_A1", "------" ,"------" ,"------" ,"SQR_A1" }
             };
             matrix.helpTypes = new char[] { 'T' };
-            matrix.helpEndingGameStatus = 1;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_PLAY;
         }
         if (window == 13)
         {
@@ -130,7 +130,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'S', 'A' };
-            matrix.helpEndingGameStatus = 2;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_WIN;
         }
         if (window == 14)
         {
@@ -140,7 +140,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"MSE_A1" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 's' };
-            matrix.helpEndingGameStatus = 3;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_LOST;
         }
         if (window == 15)
         {
@@ -150,7 +150,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "------" ,"MSE_A1" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'H' };
-            matrix.helpEndingGameStatus = 3;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_LOST;
         }
         if (window == 16)
         {
@@ -160,7 +160,7 @@ public class repHelpWindows
                 new enBoardObject[] { "------", "HOG_A1" ,"------" ,"------" ,"------" }
             };
             matrix.helpTypes = new char[] { 'H' };
-            matrix.helpEndingGameStatus = 3;
+            matrix.helpEndingGameStatus = Constants.GAME_STATUS_LOST;
         }
         return matrix;
     }

@@ -7,7 +7,7 @@ public class repLevels
     public enBoardMatrix GetLevelMatrix(int packageId,int levelId)
     {
         enBoardMatrix matrix = new enBoardMatrix();
-        matrix.BoardObjects = new enBoardObject[6][];
+        matrix.BoardObjects = new enBoardObject[Constants.ROWS][];
         TextAsset textAsset = BaseCamera.Instance.GetLevelsAsset(packageId);
         using (TextReader r = new StringReader(textAsset.text))
         {
@@ -15,12 +15,12 @@ public class repLevels
             {
                 r.ReadLine();
             }
-            for(int i = 0;i<6;i++)
+            for(int i = 0;i<Constants.ROWS;i++)
             {
-                matrix.BoardObjects[i] = new enBoardObject[8];
+                matrix.BoardObjects[i] = new enBoardObject[Constants.COLS];
                 var Line = r.ReadLine();
                 var words = Line.Split(',');
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < Constants.COLS; j++)
                 {
                     matrix.BoardObjects[i][j] = new enBoardObject(words[j]);
                 }

@@ -1,11 +1,11 @@
 public class repSurfaces
 {
-    enSurface s0 = new enSurface();
+    enSurface surface = new enSurface();
     public repSurfaces()
     {
-        s0.idxBoardX = 3;
-        s0.idxBoardY = 2;
-        s0.surfaceObjects = new enBoardObject[][] {
+        surface.idxBoardX = 3;
+        surface.idxBoardY = 2;
+        surface.surfaceObjects = new enBoardObject[][] {
             new enBoardObject[] { "TRE_A1" , "TRE_A2" ,"TRE_A1" ,"TRE_A3" ,"TRE_A2" ,"TRE_A3" ,"TRE_A1" , "TRE_A3" ,"TRE_A1" ,"TRE_A2" ,"TRE_A1" ,"TRE_A2" ,"TRE_A1" , "TRE_A2"},
             new enBoardObject[] { "TRE_A2" , "TRE_A3" ,"TRE_A2" ,"TRE_A1" ,"TRE_A3" ,"TRE_A2" ,"TRE_A3" , "TRE_A2" ,"TRE_A3" ,"TRE_A1" ,"TRE_A2" ,"TRE_A1" ,"TRE_A2" , "TRE_A3"},
             new enBoardObject[] { "TRE_A3" , "TRE_A2" ,"TRE_A3" ,"TRE_A2" ,"TRE_A1" ,"TRE_A3" ,"TRE_A2" , "TRE_A3" ,"TRE_A1" ,"TRE_A2" ,"TRE_A3" ,"TRE_A2" ,"TRE_A3" , "TRE_A1"},
@@ -21,6 +21,6 @@ public class repSurfaces
 
     public enSurface getSurface(int packageId)
     {
-        return s0;
+        return surface;
     }
 }

@@ -75,9 +75,9 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 
 		}
 		
-		lockedObjects 	= new bool[4];
+		lockedObjects 	= new bool[Constants.NUM_OF_PACKAGES];
 		fullButtons		= new GameObject[4];
-		text_unlocks	= new GameObject[4];
+		text_unlocks	= new GameObject[Constants.NUM_OF_PACKAGES];
 		rate_buttons	= new GameObject[4];
 
 		SetUpFullButtons ();
@@ -162,20 +162,19 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 
 	public void SetupLocks()
 	{
-        for(int i = 0; i < 4; i++)
+        for(int i = 0; i < Constants.NUM_OF_PACKAGES; i++)
         {
             lockedObjects[i]	= 	true;    
         }
 
-        dtPlayerScoreKey key	= 	new dtPlayerScoreKey(1 , 0);
 	
-        for(int i = 0; i < 4; i++)
+        for(int i = 0; i < Constants.NUM_OF_PACKAGES; i++)
         {
 			if(!GameData.Instance.islt)
 			{
 				dtPackageScore pkg		=	GameData.Instance.PlayerScore.GetPackage(i + 1);
 			
-				if( pkg.GetPackageStatus() == (int)Constants.PAGE_STATUS_OPENED)
+				if( pkg.GetPackageStatus() == Constants.PAGE_STATUS_OPENED)
 				{
 					lockedObjects[i]	=	false;
 				}
@@ -199,7 +198,7 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 
 		if(GameData.Instance.GodMode)
 		{
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < Constants.NUM_OF_PACKAGES; i++)
 	        {
 				lockedObjects[i]	=	false;
 			}
@@ -249,7 +248,7 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 						lockCounter.Refresh();
 					}
 					
-					mgUnityUtils.getSafeSharedMaterial(mgUnityUtils.FindChild(objects[i] , "Image")).color =	new Color(1.0f,1.0f,1.0f,(float)200.0f/255.0f);
+					mgUnityUtils.getSafeSharedMaterial(mgUnityUtils.FindChild(objects[i] , "Image")).color =	new Color(1.0f,1.0f,1.0f,200.0f/255.0f);
 				}
 				else
 				{
@@ -284,9 +283,9 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 		dtPackageScore centerPackage = GameData.Instance.PlayerScore.GetPackage(idCenter + 1);
 		int status = centerPackage.GetPackageStatus();
 
-		if(status == (int)Constants.PAGE_STATUS_ANIMATING)
+		if(status == Constants.PAGE_STATUS_ANIMATING)
 		{
-			centerPackage.UpdatePageLockStatus(0 , (int)Constants.PAGE_STATUS_OPENED);
+			centerPackage.UpdatePageLockStatus(0 , Constants.PAGE_STATUS_OPENED);
 			lockedObjects[idCenter]	=	false;
 			selectorScript.Init(idCenter , this , objects , lockedObjects);
 
@@ -317,16 +316,16 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 	{
 	    GameObject PF_Minimaps  =   mgUnityUtils.FindChild(gameObject, "PF_Minimaps");
 
-	    for (int idMap = 0; idMap < 4; idMap ++)
+	    for (int idMap = 0; idMap < Constants.NUM_OF_PACKAGES; idMap ++)
 	    {
-	        GameObject mipmap   =   mgUnityUtils.FindChild(PF_Minimaps, "mipmap_" + (idMap + 1));
+	        GameObject minimap   =   mgUnityUtils.FindChild(PF_Minimaps, "mipmap_" + (idMap + 1));
 	        if (idMap == idCenter)
 	        {
-	            mipmap.renderer.material.mainTexture    =   minimap_full;
+	            minimap.renderer.material.mainTexture    =   minimap_full;
             }
 	        else
 	        {
-	            mipmap.renderer.material.mainTexture    =   minimap_empty;
+	            minimap.renderer.material.mainTexture    =   minimap_empty;
             }
 	    }
 	}
@@ -348,7 +347,7 @@ public class preloadPackageMenu : ManagedMonoBehavior , IPackageSelect
 		
 		GameData.Instance.packageId = newPackageId;
 		
-        BaseCamera.LoadScreen(2);
+        BaseCamera.LoadScreen(Constants.SCREEN_LEVEL);
 	}
 
 	

@@ -210,8 +210,7 @@ public class GUIHolder : MonoBehaviour
 	
 	public void LoadRateWindow()
 	{
-		GameObject gamecell = null;
-		gamecell = (GameObject)Resources.Load("Rate/RateParent");
+		GameObject gamecell = (GameObject)Resources.Load("Rate/RateParent");
 		
 		GameObject g = (GameObject)Instantiate(gamecell);
 	}

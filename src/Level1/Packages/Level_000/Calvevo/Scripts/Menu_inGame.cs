@@ -10,7 +10,7 @@ public class Menu_inGame : MonoBehaviour {
 		
 		PxLogger.Log (screenWidth + "X" + screenHeight);
 		
-		if(GameData.Instance.ScreenType == 1)
+		if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL)
 		{
 			item = mgUnityUtils.FindChild(gameObject, "BG_movesCounter").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(0, -50, item.pixelInset.width, item.pixelInset.height);
@@ -54,7 +54,7 @@ public class Menu_inGame : MonoBehaviour {
 			item = mgUnityUtils.FindChild(gameObject, "text_moves_number_5").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(screenWidth / 2 + 157, 0, item.pixelInset.width, item.pixelInset.height);
 		}
-		else if(GameData.Instance.ScreenType == 2)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM)
 		{
 			item = mgUnityUtils.FindChild(gameObject, "BG_movesCounter").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(0, -40, item.pixelInset.width, item.pixelInset.height);
@@ -98,7 +98,7 @@ public class Menu_inGame : MonoBehaviour {
 			item = mgUnityUtils.FindChild(gameObject, "text_moves_number_5").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(screenWidth / 2 + 276, 0, item.pixelInset.width, item.pixelInset.height);
 		}
-		else if(GameData.Instance.ScreenType == 3)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE)
 		{
 			item = mgUnityUtils.FindChild(gameObject, "BG_movesCounter").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(0, -32, item.pixelInset.width, item.pixelInset.height);
@@ -142,7 +142,7 @@ public class Menu_inGame : MonoBehaviour {
 			item = mgUnityUtils.FindChild(gameObject, "text_moves_number_5").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(screenWidth / 2 + 342, 0, item.pixelInset.width, item.pixelInset.height);
 		}
-		else if(GameData.Instance.ScreenType == 5)
+		else if(GameData.Instance.ScreenType == Constants.SCREEN_TYPE_HUGE)
 		{
 			item = mgUnityUtils.FindChild(gameObject, "BG_movesCounter").GetComponent<GUITexture>();
 			item.pixelInset = new Rect(0, -48, item.pixelInset.width, item.pixelInset.height);

@@ -43,17 +43,17 @@ public class enGameMusic : MonoBehaviour
         {
             if (GameData.Instance.UseExternalSound)
             {
-                WWW https_www_unity3d_com_file =
+                WWW www =
                         new WWW("file://" + path + clipsNames[i]);
                 clips[i] =
-                        https_www_unity3d_com_file.GetAudioClip(false, false);
+                        www.GetAudioClip(false, false);
                 // remove the extension for code that uses this variable
-                clipsNames[i] = clipsNames[i].ToString().Split('.')[0];
+                clipsNames[i] = clipsNames[i].Split('.')[0];
             }
             else
             {
                 // remove the extension for code that uses this variable
-                clipsNames[i] = clipsNames[i].ToString().Split('.')[0];
+                clipsNames[i] = clipsNames[i].Split('.')[0];
                 clipsNames[i] = clipsNames[i].Replace("\\", "/");
                 clips[i] = (AudioClip)Resources.Load("ExternalSound/" + clipsNames[i]);
                 clipsNames[i] = clipsNames[i].Replace("/", "\\");

@@ -60,7 +60,7 @@ public class enGameSFX : MonoBehaviour
             if (filename != null && filename.Length > 0)
             {
                 // remove the extension for code that uses this variable
-                names[i] = names[i].ToString().Split('.')[0];
+                names[i] = names[i].Split('.')[0];
 
                 if (containsPrecedingIdentifier)
                 {
@@ -73,15 +73,15 @@ public class enGameSFX : MonoBehaviour
                     s = s.Replace("\\", "/");
                     s = "file://" + s;
 
-                    WWW https_www_unity3d_com_file = new WWW(s);
-                    audioClips[i] = https_www_unity3d_com_file.GetAudioClip(false, false);
+                    WWW www = new WWW(s);
+                    audioClips[i] = www.GetAudioClip(false, false);
                     // remove the extension for code that uses this variable
-                    filename = filename.ToString().Split('.')[0];
+                    filename = filename.Split('.')[0];
                 }
                 else
                 {
                     // remove the extension for code that uses this variable
-                    filename = filename.ToString().Split('.')[0];
+                    filename = filename.Split('.')[0];
                     filename = filename.Replace("\\", "/");
                     audioClips[i] = (AudioClip)Resources.Load("ExternalSound/" + filename);
                     filename = filename.Replace("/", "\\");
@@ -341,7 +341,7 @@ public class enGameSFX : MonoBehaviour
         {
             if (audioList[i] != null
                     && audioList[i].isPlaying
-                    && (AudioClip)audioList[i].clip == audioClip)
+                    && audioList[i].clip == audioClip)
             {
                 audioList[i].Stop();
                 return;

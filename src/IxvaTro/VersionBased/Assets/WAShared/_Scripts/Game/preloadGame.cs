@@ -126,8 +126,7 @@ public class preloadGame : ManagedMonoBehavior
     public IEnumerator ShowTutorial()
     {
         yield return new WaitForSeconds(0.7f);
-        enHelpSequence sequence = null;
-        sequence = new enHelpSequence(0, tutorialWindows);
+        enHelpSequence sequence = new enHelpSequence(0, tutorialWindows);
         goHelp.Instance.Show(sequence);
     }
 
@@ -199,9 +198,9 @@ public class preloadGame : ManagedMonoBehavior
                 {
                     if (
                         (i < surface.idxBoardY)
-                        || (i >= surface.idxBoardY + 6)
+                        || (i >= surface.idxBoardY + Constants.ROWS)
                         || (j < surface.idxBoardX)
-                        || (j >= surface.idxBoardX + 8)
+                        || (j >= surface.idxBoardX + Constants.COLS)
                     )
                     {
                         InstantiateBoardObject(i - surface.idxBoardY, j - surface.idxBoardX, surface.surfaceObjects[i][j]);
@@ -230,9 +229,9 @@ public class preloadGame : ManagedMonoBehavior
             else
             {
                 retval.transform.parent = gameObject.transform;
-                goBoardObject acorn_script = retval.GetComponent<goBoardObject>();
-                acorn_script.boardObject = bo;
-                bo.scriptBoardObject = acorn_script;
+                goBoardObject boardObjectScript = retval.GetComponent<goBoardObject>();
+                boardObjectScript.boardObject = bo;
+                bo.scriptBoardObject = boardObjectScript;
             }
         }
 
@@ -246,11 +245,11 @@ public class preloadGame : ManagedMonoBehavior
 
     public void StartScoreBoard()
     {
-        if(GameData.Instance.GameStatus == 2)
+        if(GameData.Instance.GameStatus == Constants.GAME_STATUS_WIN)
         {
             BaseCamera.GUIHolder.OpenLevelCompleteMenu();
         }
-        else if(GameData.Instance.GameStatus == 3)
+        else if(GameData.Instance.GameStatus == Constants.GAME_STATUS_LOST)
         {
             BaseCamera.GUIHolder.OpenLevelFailedMenu();
         }
@@ -306,10 +305,10 @@ public class preloadGame : ManagedMonoBehavior
             calcTouchedObject();
         }
 
-        if(BaseCamera.CurrentScreen == 3)
+        if(BaseCamera.CurrentScreen == Constants.SCREEN_GAME)
         {
-            if(GameData.Instance.GameStatus == 2
-                    || GameData.Instance.GameStatus == 3)
+            if(GameData.Instance.GameStatus == Constants.GAME_STATUS_WIN
+                    || GameData.Instance.GameStatus == Constants.GAME_STATUS_LOST)
             {
                 if (!GameData.Instance.flagAnimateLevelEnd)
                 {
@@ -325,7 +324,7 @@ public class preloadGame : ManagedMonoBehavior
 
     public void CheckGameEndAnimations()
     {
-        if(GameData.Instance.GameStatus == 2)
+        if(GameData.Instance.GameStatus == Constants.GAME_STATUS_WIN)
         {
             StartCoroutine("ShowWinDialog");
             GameData.Instance.flagAnimateLevelEnd = true;
@@ -344,7 +343,7 @@ public class preloadGame : ManagedMonoBehavior
                                  "P" + GameData.Instance.packageId + "L" + GameData.Instance.levelId,
                                  GameData.Instance.NumOfMoves);
         }
-        else if(GameData.Instance.GameStatus == 3)
+        else if(GameData.Instance.GameStatus == Constants.GAME_STATUS_LOST)
         {
             MainSound.Instance.GetGameSFX().PlaySound(
                     mgCharacterSounds.EndingMusicLose.name, 0, .45f, 0);
@@ -386,7 +385,7 @@ public class preloadGame : ManagedMonoBehavior
             for (var i = 1; i < Constants.LEVELS_PAGES_DEFAULT_LOCK_STATUS[0].Length; i++)
             {
                 if (!GameData.Instance.islt &&
-                    (package_score.PageLockStatus[i] == (int)Constants.PAGE_STATUS_LOCKED &&
+                    (package_score.PageLockStatus[i] == Constants.PAGE_STATUS_LOCKED &&
                      package_score.completeLevelCount == levels_unlock_definitions[i]))
                 {
                     unlockPageId = i;
@@ -395,11 +394,11 @@ public class preloadGame : ManagedMonoBehavior
                         
             if (unlockPageId > -1)
             {
-                package_score.UpdatePageLockStatus(unlockPageId, (int)Constants.PAGE_STATUS_OPENED);
+                package_score.UpdatePageLockStatus(unlockPageId, Constants.PAGE_STATUS_OPENED);
             }
             else
             {
-                for (var i = 1; i < 4; i++)
+                for (var i = 1; i < Constants.NUM_OF_PACKAGES; i++)
                 {
                     var current_packageId = i;
                     var next_packageId = current_packageId + 1;                    
@@ -408,9 +407,9 @@ public class preloadGame : ManagedMonoBehavior
                         num_to_unlock_next_package)
                     {
                         var next_package_score = GameData.Instance.PlayerScore.GetPackage(next_packageId);
-                        if (next_package_score.GetPackageStatus() == (int)Constants.PAGE_STATUS_LOCKED)
+                        if (next_package_score.GetPackageStatus() == Constants.PAGE_STATUS_LOCKED)
                         {
-                            next_package_score.UpdatePageLockStatus(0, (int)Constants.PAGE_STATUS_OPENED); //Open level page
+                            next_package_score.UpdatePageLockStatus(0, Constants.PAGE_STATUS_OPENED); //Open level page
                         }
                     }
                 }
