@@ -7,7 +7,7 @@ public class goBGLevelMenuComplete : MonoBehaviour {
 	
 	private GameObject currentBG;
 	
-	private enAnimatedVariable v;
+	private enAnimatedVariable slide;
 	
 	void Start() 
 	{
@@ -35,14 +35,14 @@ public class goBGLevelMenuComplete : MonoBehaviour {
 		}
 		
 		currentBG.guiTexture.pixelInset = new Rect(Screen.width, (Screen.height - Screen.width) / 2, Screen.width, Screen.width);
-		v = GetComponent<enAnimatedVariable>();
+		slide = GetComponent<enAnimatedVariable>();
 	}
 	
 	void Update () {
-		int w = (int)(v.variable * Screen.width);
+		int insetX = (int)(slide.variable * Screen.width);
 		
-		if(w < 0) w = 0;
-		currentBG.guiTexture.pixelInset = new Rect(w, (Screen.height - Screen.width) / 2, Screen.width, Screen.width);
+		if(insetX < 0) insetX = 0;
+		currentBG.guiTexture.pixelInset = new Rect(insetX, (Screen.height - Screen.width) / 2, Screen.width, Screen.width);
 	}
 	
 	private void OnAnimationEnd()

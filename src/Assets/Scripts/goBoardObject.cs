@@ -279,7 +279,7 @@ public class goBoardObject : MonoBehaviour
             mgBall.BallAnimation();
         }
         //
-        if (animations != null && mgHelpWindows.HelpAnimations.Count == 0 && this.mgAnimations.RollAnimations.Count == 0 && !animations.isPlaying && GameData.Instance.GameStatus != 2 && GameData.Instance.GameStatus != 3)
+        if (animations != null && mgHelpWindows.HelpAnimations.Count == 0 && this.mgAnimations.RollAnimations.Count == 0 && !animations.isPlaying && GameData.Instance.GameStatus != Constants.GAME_STATUS_WIN && GameData.Instance.GameStatus != Constants.GAME_STATUS_LOST)
         {
             if (IsHelpObject)
             {
@@ -318,7 +318,7 @@ public class goBoardObject : MonoBehaviour
             }
 
             //
-            this.gameObject.transform.position = new Vector3(boardObject.PositionCol + -2.0f, (float)(-1 * boardObject.PositionRow), z);
+            this.gameObject.transform.position = new Vector3(boardObject.PositionCol + Constants.POSITION_BOARD_START_X_HELP, -1 * boardObject.PositionRow, z);
 
             //
             this.planeCharacter.transform.localPosition = Vector3.zero;
@@ -380,7 +380,7 @@ public class goBoardObject : MonoBehaviour
             }
 
             //
-            this.gameObject.transform.position = new Vector3(boardObject.PositionCol + -3.5f, -1 * boardObject.PositionRow + 1.6f, z);
+            this.gameObject.transform.position = new Vector3(boardObject.PositionCol + Constants.POSITION_BOARD_START_X, -1 * boardObject.PositionRow + Constants.POSITION_BOARD_START_Y, z);
 
             //
             this.planeCharacter.transform.localPosition = Vector3.zero;
@@ -438,7 +438,7 @@ public class goBoardObject : MonoBehaviour
     public void UpdateTransformPosition(int row, int col)
     {
         //
-        this.gameObject.transform.position = new Vector3(col + -3.5f, -1 * row + 1.6f, row * -0.1f);
+        this.gameObject.transform.position = new Vector3(col + Constants.POSITION_BOARD_START_X, -1 * row + Constants.POSITION_BOARD_START_Y, row * -0.1f);
     }
 
     //
@@ -450,7 +450,7 @@ public class goBoardObject : MonoBehaviour
             return false;
         }
         //
-        if (GameData.Instance.GameStatus != 1)
+        if (GameData.Instance.GameStatus != Constants.GAME_STATUS_PLAY)
         {
             return false;
         }
@@ -465,17 +465,17 @@ public class goBoardObject : MonoBehaviour
         else if (AnimationCount == 1)
         {
             //
-            enAnimation a = GameData.Instance.AnimationsManager.WorldAnimations.Peek();
+            enAnimation pendingAnimation = GameData.Instance.AnimationsManager.WorldAnimations.Peek();
             //
-            if (a.animation.behavior == 17)
+            if (pendingAnimation.animation.behavior == Constants.BEHAVIOR_SWAMP)
             {
                 return false;
             }
         }
         //
-        int aoc = GameData.Instance.Matrix.countActiveAnimationsOnAliveObjects();
+        int activeAnimationCount = GameData.Instance.Matrix.countActiveAnimationsOnAliveObjects();
         //
-        if (aoc > 0)
+        if (activeAnimationCount > 0)
         {
             return false;
         }
@@ -524,33 +524,33 @@ public class goBoardObject : MonoBehaviour
             else if (isInOneSwipe && GameData.Instance.input.InputTouchPhase == TouchPhase.Moved && GameData.Instance.Move.sourceRow == boardObject.PositionRow && GameData.Instance.Move.sourceCol == boardObject.PositionCol)
             {
                 //
-                Vector3 v1 = GameData.Instance.input.InitialInputPosition;
-                Vector3 v2 = GameData.Instance.input.InputPosition;
-                int direction = mgGeometryUtils.getEstimatedDirection(v1, v2);
+                Vector3 touchStartScreen = GameData.Instance.input.InitialInputPosition;
+                Vector3 touchScreen = GameData.Instance.input.InputPosition;
+                int direction = mgGeometryUtils.getEstimatedDirection(touchStartScreen, touchScreen);
                 //
-                Vector3 v3 = Camera.mainCamera.ScreenToWorldPoint(v1);
-                Vector3 v4 = Camera.mainCamera.ScreenToWorldPoint(v2);
+                Vector3 touchStartWorld = Camera.mainCamera.ScreenToWorldPoint(touchStartScreen);
+                Vector3 touchWorld = Camera.mainCamera.ScreenToWorldPoint(touchScreen);
                 float touchDelta = 0.0f;
-                if (direction == 8 || direction == 2)
+                if (direction == Constants.DIRECTION_UP || direction == Constants.DIRECTION_DOWN)
                 {
-                    touchDelta = Mathf.Abs(v4.y - v3.y);
+                    touchDelta = Mathf.Abs(touchWorld.y - touchStartWorld.y);
                 }
-                else if (direction == 6 || direction == 4)
+                else if (direction == Constants.DIRECTION_RIGHT || direction == Constants.DIRECTION_LEFT)
                 {
-                    touchDelta = Mathf.Abs(v4.x - v3.x);
+                    touchDelta = Mathf.Abs(touchWorld.x - touchStartWorld.x);
                 }
                 //
                 //
                 if (GameData.Instance.input.InputTouchPhase == TouchPhase.Moved)
                 {
-                    if (touchDelta > 0.6f)
+                    if (touchDelta > Constants.DRAG_ANIMAL_DISTANCE)
                     {
                         Move(direction);
                     }
                 }
                 else
                 {
-                    if (touchDelta > 0.6f)
+                    if (touchDelta > Constants.DRAG_ANIMAL_DISTANCE)
                     {
                         Move(direction);
                     }

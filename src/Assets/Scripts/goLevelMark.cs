@@ -45,7 +45,7 @@ public class goLevelMark : MonoBehaviour
 
         if (this.displayFlag == false)
         {
-            (plane.renderer as MeshRenderer).material = goMap.Instance.empty;
+            plane.renderer.material = goMap.Instance.empty;
 
             mgUnityUtils.getSafeSharedMaterial(plane).SetTexture("_MainTex", goMap.Instance.levelFrames[0]);
 
@@ -53,7 +53,7 @@ public class goLevelMark : MonoBehaviour
         }
         else
         {
-            (plane.renderer as MeshRenderer).material = goMap.Instance.full;
+            plane.renderer.material = goMap.Instance.full;
 
             if (GameData.Instance.packageId == 1)
             {
@@ -90,7 +90,7 @@ public class goLevelMark : MonoBehaviour
     public void RedirectSelectedLevel()
     {
         GameData.Instance.levelId = LevelId;
-        BaseCamera.LoadScreen(3);
+        BaseCamera.LoadScreen(Constants.SCREEN_GAME);
     }
 
     public void CheckRequestedToPlayLevel()

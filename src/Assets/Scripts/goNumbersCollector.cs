@@ -49,44 +49,44 @@ public class goNumbersCollector: MonoBehaviour
             Initialize();
         }
 
-		int i = num;
+		int rest = num;
 
-        if (i < 10)
+        if (rest < 10)
         {
             if (type == TYPE_CENTERED)
             {
-                digit2Script.num = i;
+                digit2Script.num = rest;
                 digit1Script.gameObject.SetActive(false);
                 digit2Script.gameObject.SetActive(true);
                 digit3Script.gameObject.SetActive(false);
             }
             else if (type == TYPE_RTL)
             {
-                digit1Script.num = i;
+                digit1Script.num = rest;
                 digit1Script.gameObject.SetActive(true);
                 digit2Script.gameObject.SetActive(false);
                 digit3Script.gameObject.SetActive(false);
             }
         }
-        else if (i < 100)
+        else if (rest < 100)
         {
-            var v1 = i % 10;
-            i = i / 10;
-            var v2 = i % 10;
+            var ones = rest % 10;
+            rest = rest / 10;
+            var tens = rest % 10;
 
             if (type == TYPE_CENTERED)
             {
-                digit1Script.num = v1;
+                digit1Script.num = ones;
                 digit2Script.num = -1;
-                digit3Script.num = v2;
+                digit3Script.num = tens;
                 digit1Script.gameObject.SetActive(true);
                 digit2Script.gameObject.SetActive(false);
                 digit3Script.gameObject.SetActive(true);
             }
             else if (type == TYPE_RTL)
             {
-                digit1Script.num = v1;
-                digit2Script.num = v2;
+                digit1Script.num = ones;
+                digit2Script.num = tens;
                 digit3Script.num = -1;
                 digit1Script.gameObject.SetActive(true);
                 digit2Script.gameObject.SetActive(true);
@@ -95,15 +95,15 @@ public class goNumbersCollector: MonoBehaviour
         }
         else
         {
-            var v1 = i % 10;
-            i = i / 10;
-            var v2 = i % 10;
-            i = i / 10;
-            var v3 = i % 10;
+            var ones = rest % 10;
+            rest = rest / 10;
+            var tens = rest % 10;
+            rest = rest / 10;
+            var hundreds = rest % 10;
 
-            digit1Script.num = v1;
-            digit2Script.num = v2;
-            digit3Script.num = v3;
+            digit1Script.num = ones;
+            digit2Script.num = tens;
+            digit3Script.num = hundreds;
             digit1Script.gameObject.SetActive(true);
             digit2Script.gameObject.SetActive(true);
             digit3Script.gameObject.SetActive(true);

@@ -4,14 +4,14 @@ public class goScoreboard : MonoBehaviour {
 
 	void Start () 
 	{
-		GameObject o = mgUnityUtils.FindChild(gameObject, "Text");
-		if(GameData.Instance.GameStatus == 2)
+		GameObject textObject = mgUnityUtils.FindChild(gameObject, "Text");
+		if(GameData.Instance.GameStatus == Constants.GAME_STATUS_WIN)
 		{
-			o.GetComponent<TextMesh>().text = "Level Complete";	
+			textObject.GetComponent<TextMesh>().text = "Level Complete";	
 		}
-		else if(GameData.Instance.GameStatus == 3)
+		else if(GameData.Instance.GameStatus == Constants.GAME_STATUS_LOST)
 		{
-			o.GetComponent<TextMesh>().text = "Level Failed!";
+			textObject.GetComponent<TextMesh>().text = "Level Failed!";
 		}	
 	}
 
@@ -34,10 +34,10 @@ public class goScoreboard : MonoBehaviour {
 			if(GameData.Instance.input.InputTouchPhase == TouchPhase.Began)
 			{
 			
-				if(GameData.Instance.GameStatus == 2)
+				if(GameData.Instance.GameStatus == Constants.GAME_STATUS_WIN)
 					GameData.Instance.levelId++;
 
-				BaseCamera.LoadScreen(3);
+				BaseCamera.LoadScreen(Constants.SCREEN_GAME);
 				
 				GameData.Instance.mainScript.goScoreBoardInstance = null;
 				

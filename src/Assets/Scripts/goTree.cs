@@ -28,7 +28,7 @@ public class goTree : MonoBehaviour
         //
         string text_dynamicType = null;
         //
-        if( GameData.Instance.TextureType != 3 )
+        if( GameData.Instance.TextureType != Constants.SCREEN_TYPE_LARGE )
         {
             text_dynamicType = "_Dynamic_Low";
         }
@@ -99,7 +99,7 @@ public class goTree : MonoBehaviour
         float z = -4.5f + PositionRow * -0.1f;
 
         //
-        this.gameObject.transform.position = new Vector3(PositionCol + -2.0f, (float)(-1 * PositionRow), z);
+        this.gameObject.transform.position = new Vector3(PositionCol + Constants.POSITION_BOARD_START_X_HELP, -1 * PositionRow, z);
         //
     }
 
@@ -110,7 +110,7 @@ public class goTree : MonoBehaviour
         float z = PositionRow * -0.1f;
 
         //
-        this.gameObject.transform.position = new Vector3(PositionCol + -3.5f, -1 * PositionRow + 1.6f, z);
+        this.gameObject.transform.position = new Vector3(PositionCol + Constants.POSITION_BOARD_START_X, -1 * PositionRow + Constants.POSITION_BOARD_START_Y, z);
         //
     }
 

@@ -19,7 +19,7 @@ public class mgCharacterAnimations
         //
         if (go.animations != null)
         {
-            RollAnimations = new Queue<enAnimation>(12);
+            RollAnimations = new Queue<enAnimation>(Constants.MAX_ANIMATIONS_CAPACITY);
         }
     }
 
@@ -51,9 +51,9 @@ public class mgCharacterAnimations
     public bool isPlaying()
     {
         //
-        bool isPlaying = false;
-        bool isPlaying2 = false;
-        bool isPlaying3 = false;
+        bool planePlaying = false;
+        bool characterPlaying = false;
+        bool subPlanePlaying = false;
         //
         //
         //
@@ -63,23 +63,23 @@ public class mgCharacterAnimations
             {
                 return false;
             }
-            isPlaying = true;
+            planePlaying = true;
         }
 
         //
         if (go != null && go.animationsCharacter != null && go.animationsCharacter.isPlaying)
         {
-            isPlaying2 = true;
+            characterPlaying = true;
         }
 
         //
         if (go != null && go.subPlaneCharacter != null && go.subPlaneCharacter.animation != null && go.subPlaneCharacter.animation.isPlaying)
         {
-            isPlaying3 = true;
+            subPlanePlaying = true;
         }
 
         //
-        if (isPlaying || isPlaying2 || isPlaying3)
+        if (planePlaying || characterPlaying || subPlanePlaying)
         {
             return true;
         }
@@ -99,9 +99,9 @@ public class mgCharacterAnimations
         //
         //
         string name = a.animation.Name;
-        int ol = a.animation.ObjectLevel;
+        int objectLevel = a.animation.ObjectLevel;
         //
-        if (ol == 3) // subplane character
+        if (objectLevel == Constants.OBJECT_LEVEL_CHARACTER_SUB_PLANE) // subplane character
         {
             //
             if (a.jumpFrame > 0)
@@ -113,7 +113,7 @@ public class mgCharacterAnimations
             go.subPlaneCharacter.animation.PlayQueued(name, QueueMode.CompleteOthers);
             //
         }
-        else if (ol == 1) //plane
+        else if (objectLevel == Constants.OBJECT_LEVEL_PLANE) //plane
         {
             //
             if (a.jumpFrame > 0)
@@ -142,7 +142,7 @@ public class mgCharacterAnimations
         }
         //
         //
-        Animation started = ol == 3 ? go.subPlaneCharacter.animation : (ol == 1 ? go.animations : go.animationsCharacter);
+        Animation started = objectLevel == Constants.OBJECT_LEVEL_CHARACTER_SUB_PLANE ? go.subPlaneCharacter.animation : (objectLevel == Constants.OBJECT_LEVEL_PLANE ? go.animations : go.animationsCharacter);
         foreach (AnimationState state in started)
         {
             state.speed = GameData.Instance.AnimationSpeed;

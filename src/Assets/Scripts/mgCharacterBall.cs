@@ -112,13 +112,13 @@ public class mgCharacterBall
 		
 		int behavior = 0;
 		
-		bool isUnitBall = false;
+		bool showAsCharacter = false;
 
 		if(!GameData.Instance.IsHelpDisplayed)
 		{
 			if(go.mgAnimations.RollAnimations == null || go.mgAnimations.RollAnimations.Count == 0)
 			{
-				isUnitBall = true;
+				showAsCharacter = true;
 			}
 			else
 			{
@@ -128,7 +128,7 @@ public class mgCharacterBall
 				if(behavior != Constants.BEHAVIOR_LEFT && behavior != Constants.BEHAVIOR_RIGHT &&
 					behavior != Constants.BEHAVIOR_UP && behavior != Constants.BEHAVIOR_DOWN)
 				{
-					isUnitBall = true;	
+					showAsCharacter = true;	
 				}
 			}
 		}
@@ -136,7 +136,7 @@ public class mgCharacterBall
 		{
 			if(mgHelpWindows.HelpAnimations == null || mgHelpWindows.HelpAnimations.Count == 0)
 			{
-				isUnitBall = true;
+				showAsCharacter = true;
 			}
 			else
 			{
@@ -146,21 +146,21 @@ public class mgCharacterBall
 				if(behavior != Constants.BEHAVIOR_LEFT && behavior != Constants.BEHAVIOR_RIGHT &&
 					behavior != Constants.BEHAVIOR_UP && behavior != Constants.BEHAVIOR_DOWN)
 				{
-					isUnitBall = true;	
+					showAsCharacter = true;	
 				}
 				else if(a.boardObject.scriptBoardObject.Equals(go) == false)
 				{
-					isUnitBall = true;
+					showAsCharacter = true;
 				}
 				else if(!go.animations.isPlaying)
 				{
-					isUnitBall = true;	
+					showAsCharacter = true;	
 				}
 			}
 		}
 		
 		
-		if(isUnitBall)
+		if(showAsCharacter)
 		{
 			BecomeCharacter();
 			state = 0;
@@ -184,7 +184,7 @@ public class mgCharacterBall
 			behavior = a.animation.behavior;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_LEFT && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_LEFT && deltaTime > Constants.ANIMATION_SPEED_ROLL)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_HORIZONTAL);
 			
@@ -197,7 +197,7 @@ public class mgCharacterBall
 			state++;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_RIGHT && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_RIGHT && deltaTime > Constants.ANIMATION_SPEED_ROLL)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_HORIZONTAL);	
 
@@ -210,7 +210,7 @@ public class mgCharacterBall
 			state--;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_UP && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_UP && deltaTime > Constants.ANIMATION_SPEED_ROLL)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_VERTICAL);
 			
@@ -223,7 +223,7 @@ public class mgCharacterBall
 			state++;
 		}
 		
-		if(behavior == Constants.BEHAVIOR_DOWN && deltaTime > 0.03f)
+		if(behavior == Constants.BEHAVIOR_DOWN && deltaTime > Constants.ANIMATION_SPEED_ROLL)
 		{
 			planeBallScondary.renderer.materials[0].SetTextureOffset("_MainTex", Constants.TEXTURE_OFFSET_SEC_VERTICAL);
 			

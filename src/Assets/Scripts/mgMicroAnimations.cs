@@ -32,7 +32,7 @@ public class mgMicroAnimations : IMicroAnimationRunner
 	
 	public bool CanRun(MicroAnimation a)
 	{
-		if(GameData.Instance.GameStatus != 1) return false;
+		if(GameData.Instance.GameStatus != Constants.GAME_STATUS_PLAY) return false;
 		
 		if(GameData.Instance.IsHelpDisplayed) return false;
 		
@@ -65,7 +65,7 @@ public class mgMicroAnimations : IMicroAnimationRunner
 	
 	public GameObject GetPlane()
 	{
-		if( ( (Object)go != null ) && ((Object)go.gameObject != null)){
+		if( ( go != null ) && (go.gameObject != null)){
 			return go.planeCharacter;
 		}	
 		return null;	

@@ -74,7 +74,7 @@ public class mgRulesEngine
 
     private bool InitializeMoveObjects()
     {
-        bool Initialize = true;
+        bool isValid = true;
 
         // load stuff
         matrix = GameData.Instance.Matrix;
@@ -103,11 +103,11 @@ public class mgRulesEngine
         if (targetRow != sourceRow)
         {
             diffStep = targetRow - sourceRow;
-            moveType = 1;
+            moveType = Constants.MOVE_TYPE_VERTICAL;
         } else
         {
             diffStep = targetCol - sourceCol;
-            moveType = 0;
+            moveType = Constants.MOVE_TYPE_HORIZONTAL;
         }
 
         // special case - only one obj in line, nothing to move, return
@@ -123,10 +123,10 @@ public class mgRulesEngine
         sourceObject = BoardObjects[sourceRow][sourceCol];
         if (sourceObject == null || sourceObject.scriptBoardObject == null || GameData.Instance.Move == null)
         {
-            Initialize = false;
+            isValid = false;
         }
 
-        return Initialize;
+        return isValid;
     }
 
     // make :
@@ -145,7 +145,7 @@ public class mgRulesEngine
         stepTargetCol = sourceObject.PositionCol;
 
         // get target Row or Col by moving sign (decrement or increment)
-        if (moveType == 1)
+        if (moveType == Constants.MOVE_TYPE_VERTICAL)
             stepTargetRow += diffStepSign;
         else
             stepTargetCol += diffStepSign;
@@ -183,18 +183,18 @@ public class mgRulesEngine
     private void ExecuteMove()
     {
         // start obj moving
-        int sourceRow = sourceObject.PositionRow;
-        int sourceCol = sourceObject.PositionCol;
+        int fromRow = sourceObject.PositionRow;
+        int fromCol = sourceObject.PositionCol;
 
         // move obj in matrix
-        BoardObjects[sourceRow][sourceCol] = enBoardMatrix.EmptyObjects[sourceRow][sourceCol];
+        BoardObjects[fromRow][fromCol] = enBoardMatrix.EmptyObjects[fromRow][fromCol];
         BoardObjects[stepTargetRow][stepTargetCol] = sourceObject;
 
         sourceObject.PositionRow = stepTargetRow;
         sourceObject.PositionCol = stepTargetCol;
 
         // register animation engine
-        GameData.Instance.AnimationsManager.AddAnimationMove(sourceObject, sourceRow, sourceCol, stepTargetRow, stepTargetCol);
+        GameData.Instance.AnimationsManager.AddAnimationMove(sourceObject, fromRow, fromCol, stepTargetRow, stepTargetCol);
     }
 
 
@@ -226,18 +226,18 @@ public class mgRulesEngine
                 // lets make a move in any case - for show
                 // start obj moving
 
-                int sourceRow = sourceObject.PositionRow;
-                int sourceCol = sourceObject.PositionCol;
+                int fromRow = sourceObject.PositionRow;
+                int fromCol = sourceObject.PositionCol;
 
                 // move obj in matrix
-                BoardObjects[sourceRow][sourceCol] = enBoardMatrix.EmptyObjects[sourceRow][sourceCol];
+                BoardObjects[fromRow][fromCol] = enBoardMatrix.EmptyObjects[fromRow][fromCol];
                 BoardObjects[stepTargetRow][stepTargetCol] = sourceObject;
 
                 sourceObject.PositionRow = stepTargetRow;
                 sourceObject.PositionCol = stepTargetCol;
 
                 // register animation engine
-                GameData.Instance.AnimationsManager.AddAnimationMove(sourceObject, sourceRow, sourceCol, stepTargetRow, stepTargetCol);
+                GameData.Instance.AnimationsManager.AddAnimationMove(sourceObject, fromRow, fromCol, stepTargetRow, stepTargetCol);
 
                 GameData.Instance.AnimationsManager.AddAnimationStuck(source, obstacle);
 
@@ -263,7 +263,7 @@ public class mgRulesEngine
         for (int j = 0; j < matrix.SortedBoardObjects.Count; j++)
         {
             enBoardObject actor = matrix.SortedBoardObjects[j];
-            if (actor.FoodChainOrder != 0 && actor.FoodChainOrder != -1 && actor.FoodChainOrder != 2 && actor.FoodChainOrder != 2 && actor.IsAlive)
+            if (actor.FoodChainOrder != Constants.FOODCHAIN_TREE && actor.FoodChainOrder != Constants.FOODCHAIN_ROCK && actor.FoodChainOrder != Constants.FOODCHAIN_GOLDEN_ACORN && actor.FoodChainOrder != Constants.FOODCHAIN_GOLDEN_ACORN && actor.IsAlive)
             {
                 // read surroundings
                 enBoardObject up = getNeighbour(actor.PositionRow - 1, actor.PositionCol);
@@ -421,15 +421,12 @@ public class mgRulesEngine
     // get obstacle object for boolean food chain and animation
     private enBoardObject GetObstacle(enBoardObject source)
     {
-        enBoardObject actual = null;
-
         for (int i = 0; i < GameData.Instance.Matrix.BoardObstacles.Count; ++i)
         {
             enBoardObject obstacle = GameData.Instance.Matrix.BoardObstacles[i];
             if (obstacle.PositionRow == source.PositionRow && obstacle.PositionCol == source.PositionCol)
             {
-                actual = obstacle;
-                return actual;
+                return obstacle;
             }
         }
 
@@ -460,9 +457,6 @@ public class mgRulesEngine
         // check if matched pattern
         if (source.IsRollKillBy(target.Type) && !target.IsStuck)
         {
-            int targetRow = target.PositionRow;
-            int targetCol = target.PositionCol;
-
             // move object to mapped array
             BoardObjects[source.PositionRow][source.PositionCol] = enBoardMatrix.EmptyObjects[target.PositionRow][target.PositionCol];
 

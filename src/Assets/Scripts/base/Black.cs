@@ -9,7 +9,7 @@ public class Black : MonoBehaviour {
         int screenWidth = Screen.width;
 
         GUITexture gui = this.GetComponent<GUITexture>();
-        gui.pixelInset = new Rect(-screenWidth / 2.0f, -screenHeight / 2.0f, (float)screenWidth, (float)screenHeight);
+        gui.pixelInset = new Rect(-screenWidth / 2.0f, -screenHeight / 2.0f, screenWidth, screenHeight);
 
         this.gameObject.guiTexture.color = new Color(0.0f, 0.0f, 0.0f, 1.0f);
 

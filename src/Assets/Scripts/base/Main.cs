@@ -159,7 +159,7 @@ public class Main :BaseCamera
         // track Level Fail and Win
         public GameObject goScoreBoardInstance = null;
 
-        private GameObject quiteDialogObject;
+        private GameObject quitDialogObject;
 
         private void Start()
         {
@@ -288,12 +288,12 @@ public class Main :BaseCamera
             }
             else
             {
-                if (this.quiteDialogObject == null)
+                if (this.quitDialogObject == null)
                 {
 
                     GameObject preQuitDialog = (GameObject)Resources.Load("Quit/quitParent");
                     //the order of creation is controller because it's the equivalent of OnLoad
-                    this.quiteDialogObject = (GameObject)GameObject.Instantiate(preQuitDialog);
+                    this.quitDialogObject = (GameObject)GameObject.Instantiate(preQuitDialog);
                     
 
                 }

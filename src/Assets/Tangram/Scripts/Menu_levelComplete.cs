@@ -7,7 +7,7 @@ public class Menu_levelComplete : MonoBehaviour {
 		int height = Screen.height;
 		int width = Screen.width;
 		
-		if (GameData.Instance.ScreenType == 1)
+		if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_SMALL)
 		{
 			obj = mgUnityUtils.FindChild (gameObject, "blackStrip").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(0, height/2 - 105, obj.pixelInset.width,  obj.pixelInset.height);
@@ -94,7 +94,7 @@ public class Menu_levelComplete : MonoBehaviour {
 			obj = mgUnityUtils.FindChild (gameObject, "text_movesComplete_number_3").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(width/2 +68,  height/2+60,  obj.pixelInset.width,  obj.pixelInset.height);
 		}
-		else if (GameData.Instance.ScreenType == 2)
+		else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_MEDIUM)
 		{
 			obj = mgUnityUtils.FindChild (gameObject, "blackStrip").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(0, height/2 - 155, obj.pixelInset.width,  obj.pixelInset.height);
@@ -181,7 +181,7 @@ public class Menu_levelComplete : MonoBehaviour {
 			obj = mgUnityUtils.FindChild (gameObject, "text_movesComplete_number_3").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(width/2+106,  height/2+88,  obj.pixelInset.width,  obj.pixelInset.height);
 		}
-		else if (GameData.Instance.ScreenType == 3) 
+		else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_LARGE) 
 		{
 			obj = mgUnityUtils.FindChild (gameObject, "blackStrip").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(0, height/2 - 210, obj.pixelInset.width,  obj.pixelInset.height);
@@ -268,7 +268,7 @@ public class Menu_levelComplete : MonoBehaviour {
 			obj = mgUnityUtils.FindChild (gameObject, "text_movesComplete_number_3").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(width/2+148,  height/2+111,  obj.pixelInset.width,  obj.pixelInset.height);
 		}
-		else if (GameData.Instance.ScreenType == 5) 
+		else if (GameData.Instance.ScreenType == Constants.SCREEN_TYPE_HUGE) 
 		{
 			obj = mgUnityUtils.FindChild (gameObject, "blackStrip").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(0, height/2 - 315, obj.pixelInset.width,  obj.pixelInset.height);

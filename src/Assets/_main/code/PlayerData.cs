@@ -130,9 +130,9 @@ public class dtPackageScore
 	{
 		int Max = 0;
 			
-		for (int Page=0 ; Page<(int)Constants.LEVELS_PAGES.Length; Page++)
+		for (int Page=0 ; Page<Constants.LEVELS_PAGES.Length; Page++)
 		{
-			Max+= (int)Constants.LEVELS_PAGES[packageId-1][Page];
+			Max+= Constants.LEVELS_PAGES[packageId-1][Page];
 				
 			if (level <=Max)
 			{
@@ -211,7 +211,6 @@ public class dtPlayerScore
 	public void Print()
 	{
 	PxLogger.Append("DATABASE");
-		IEnumerator<KeyValuePair<dtPlayerScoreKey,dtLevelScore>> e = score.GetEnumerator();
 		foreach (KeyValuePair<dtPlayerScoreKey,dtLevelScore> item in score)
 		{
 		PxLogger.Append(item.Value.packageId + "/" + item.Value.levelId + ":" + item.Value.steps);
@@ -222,7 +221,6 @@ public class dtPlayerScore
 	public void PrintPackages()
 	{
 		PxLogger.Append("DATABASE-Packages");
-		IEnumerator<KeyValuePair<dtPlayerScoreKey,dtPackageScore>> e = packageScore.GetEnumerator();
 		foreach (KeyValuePair<dtPlayerScoreKey,dtPackageScore> item in packageScore)
 		{
 			PxLogger.Append("package:" + item.Key.PackageId + "/");

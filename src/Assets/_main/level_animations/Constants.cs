@@ -296,9 +296,9 @@ public class Constants
     public static int GetPageIdByLevelId(int packageId, int level) {
         int Max = 0;
 			
-        for (int Page = 0; Page < (int) Constants.LEVELS_PAGES.Length; Page++)
+        for (int Page = 0; Page < Constants.LEVELS_PAGES.Length; Page++)
         {
-            Max += (int) Constants.LEVELS_PAGES[packageId - 1][Page];
+            Max += Constants.LEVELS_PAGES[packageId - 1][Page];
 
             if (level <= Max)
             {
