@@ -13,7 +13,7 @@ public class Menu_levelComplete : MonoBehaviour {
 			obj.pixelInset = new Rect(0, height/2 - 105, obj.pixelInset.width,  obj.pixelInset.height);
 			
 			obj = mgUnityUtils.FindChild (gameObject, "btn_levelMenu").GetComponent<GUITexture>();
-			obj.pixelInset = new Rect(width/2 +- 22, height/2 - 114, obj.pixelInset.width, obj.pixelInset.height);
+			obj.pixelInset = new Rect(width/2 - 22, height/2 - 114, obj.pixelInset.width, obj.pixelInset.height);
 			
 			obj = mgUnityUtils.FindChild (gameObject, "btn_nextLevel").GetComponent<GUITexture>();
 			obj.pixelInset = new Rect(width/2 + 56 , height/2 - 114, obj.pixelInset.width, obj.pixelInset.height);

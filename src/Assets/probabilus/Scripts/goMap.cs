@@ -363,7 +363,7 @@ public class goMap : MonoBehaviour, IPackageSelect
 
 
 			marks[i].stars = 0;
-			marks[i].isLocked = (lockStatus == Constants.PAGE_STATUS_LOCKED) ? true : false;
+			marks[i].isLocked = lockStatus == Constants.PAGE_STATUS_LOCKED;
 
 			if (GameData.Instance.PlayerScore.score.ContainsKey(key))
 			{
